@@ -1,0 +1,10 @@
+namespace DockSample {
+    /// <summary>
+    /// Steel is zero and so is the default material.
+    /// </summary>
+    public enum Material {
+        Steel,
+        Aluminum,
+        Plastic
+    }
+}

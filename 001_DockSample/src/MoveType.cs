@@ -1,0 +1,11 @@
+namespace DockSample {
+    public enum MoveType {
+        /// <summary>
+        /// Undefined is zero and marks an unset move type.
+        /// </summary>
+        Undefined,
+
+        PreDefined,
+        UserDefined
+    }
+}

@@ -1,0 +1,11 @@
+namespace DockSample {
+    public enum Profile {
+        /// <summary>
+        /// Undefined is zero and marks an unset motion profile.
+        /// </summary>
+        Undefined,
+        Triangular,
+        Symmetric,
+        Asymmetric,
+    }
+}

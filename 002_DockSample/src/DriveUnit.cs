@@ -1,0 +1,105 @@
+namespace DockSample {
+    /// <summary>
+    /// Класс привода
+    /// </summary>
+    public class DriveUnit : GenericStaticComponent
+    {        
+        private BrakeResistor _intBrkRes;
+        private double _invEff;
+        private double _capCharge;
+        private double _maxCur;
+        private double _maxCurDur;
+        private double _curED;
+        private double _nomCur;
+        /// <summary>
+        /// Stores the name in the base field s and fixes the main type to DriveUnit; every numeric
+        /// property starts at 0 and IntBrkRes at null until set.
+        /// </summary>
+        public DriveUnit(string name) {
+            s = name;
+            _mainType = MainType.DriveUnit;
+        }
+
+        public BrakeResistor IntBrkRes { get => _intBrkRes;
+            set {
+                // Compares as object references, so any overloaded equality on BrakeResistor is
+                // bypassed; assigning a different instance with equal contents still raises a
+                // change, and reassigning the same instance raises none.
+                if ((object)value != (object)_intBrkRes) {
+                    _intBrkRes = value;
+                    // Raised only after the field is updated, so listeners reading IntBrkRes see
+                    // the new value.
+                    OnPropertyChanged("IntBrkRes");
+                }
+            }
+        }
+
+        public double InvEff { get => _invEff;
+            set
+            {
+                // Exact double comparison: any bit difference raises a change. NaN never equals
+                // itself, so setting NaN raises a change on every assignment.
+                if (value != _invEff)
+                {
+                    _invEff = value;
+                    OnPropertyChanged("InvEff");
+                }
+            }
+        }
+
+        public double CapCharge { get => _capCharge;
+            set
+            {
+                if (value != _capCharge)
+                {
+                    _capCharge = value;
+                    OnPropertyChanged("CapCharge");
+                }
+            }
+        }
+
+        public double MaxCur { get => _maxCur;
+            set
+            {
+                if (value != _maxCur)
+                {
+                    _maxCur = value;
+                    OnPropertyChanged("MaxCur");
+                }
+            }
+        }
+        
+        public double MaxCurDur { get => _maxCurDur;
+            set
+            {
+                if (value != _maxCurDur)
+                {
+                    _maxCurDur = value;
+                    OnPropertyChanged("MaxCurDur");
+                }
+            }
+        }
+
+        public double CurED { get => _curED;
+            set
+            {
+                if (value != _curED)
+                {
+                    _curED = value;
+                    OnPropertyChanged("CurED");
+                }
+            }
+        }
+
+        public double NomCur { get => _nomCur;
+            set
+            {
+                if (value != _nomCur)
+                {
+                    _nomCur = value;
+                    OnPropertyChanged("NomCur");
+                }
+            }
+        }
+    }
+}
