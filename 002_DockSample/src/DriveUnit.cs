@@ -12,12 +12,12 @@ namespace DockSample {
         private double _curED;
         private double _nomCur;
         /// <summary>
-        /// Stores the name in the base field s and fixes the main type to DriveUnit; every numeric
+        /// Stores the name in the base field _name and fixes the main type to Drive; every numeric
         /// property starts at 0 and IntBrkRes at null until set.
         /// </summary>
         public DriveUnit(string name) {
-            s = name;
-            _mainType = MainType.DriveUnit;
+            _name = name;
+            _mainType = MainType.Drive;
         }
 
         public BrakeResistor IntBrkRes { get => _intBrkRes;

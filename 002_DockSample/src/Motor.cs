@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Xml.Serialization;
 using System.IO;
-using Microsoft.VisualBasic.PowerPacks;
 
 namespace DockSample
 {
