@@ -8,7 +8,6 @@ using System.Text;
 using System.Xml;
 using System.Globalization;
 using System.Collections.Generic;
-using ServoDim2;
 
 namespace DockSample
 {
@@ -1252,10 +1251,10 @@ namespace DockSample
                 motor.Name = "Motor";
                 motor.AutoSelect = Convert.ToBoolean(xmlIn.GetAttribute("AutoSelect"), CultureInfo.InvariantCulture);
                 motor.ArticleNo = Convert.ToString(xmlIn.GetAttribute("ArticleNo"), CultureInfo.InvariantCulture);
-                // The Brand text is read, but the motor brand is always set to Brand.BSD, whatever
-                // the file holds.
+                // The Brand text is read, but the motor brand is always set to Brand.TORRAVIO,
+                // whatever the file holds.
                 string brandMotor = Convert.ToString(xmlIn.GetAttribute("Brand"), CultureInfo.InvariantCulture);
-                motor.Brand = Brand.BSD;
+                motor.Brand = Brand.TORRAVIO;
                 motor.Description = Convert.ToString(xmlIn.GetAttribute("Description"), CultureInfo.InvariantCulture);
                 motor.Price = Convert.ToDouble(xmlIn.GetAttribute("Price"), CultureInfo.InvariantCulture);
                 motor.Campaign = Convert.ToBoolean(xmlIn.GetAttribute("Campaign"), CultureInfo.InvariantCulture);
@@ -1328,8 +1327,8 @@ namespace DockSample
                                 encoderCable.Description = Convert.ToString(xmlIn.GetAttribute("Description"), CultureInfo.InvariantCulture);
                                 string brand = Convert.ToString(xmlIn.GetAttribute("Brand"), CultureInfo.InvariantCulture);
                                 // The Brand text read above is not used; the brand is always set
-                                // to Brand.BSD.
-                                encoderCable.Brand = Brand.BSD;
+                                // to Brand.TORRAVIO.
+                                encoderCable.Brand = Brand.TORRAVIO;
                                 break;
                             case "MotorCable":
                                 Cable motorCable = (Cable)iAccessories[1];
