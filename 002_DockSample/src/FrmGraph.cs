@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ServoDim.Result;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using WeifenLuo.WinFormsUI.Docking;

@@ -15,6 +15,10 @@ namespace DockSample
         private MenuStrip _menuStrip = new MenuStrip();
         private ToolWindow _propertiesWindow = new ToolWindow();
         private PropertyGrid _propertyGrid = new PropertyGrid();
+        private FrmNavigator _navigator = new FrmNavigator();
+        private FrmGraph _graph = new FrmGraph();
+
+        private ApplicationData _applicationData = new ApplicationData();
 
         #endregion
 
@@ -40,6 +44,11 @@ namespace DockSample
             _propertiesWindow.HideOnClose = true;
             _propertiesWindow.Controls.Add(_propertyGrid);
             _propertiesWindow.Show(_dockPanel, DockState.DockRight);
+
+            _navigator.CreateTreeView();
+            _navigator.AddApplicationDataNode(_applicationData);
+            _navigator.Show(_dockPanel, DockState.DockLeft);
+            _graph.Show(_dockPanel, DockState.Document);
         }
 
         #region Properties
@@ -52,6 +61,16 @@ namespace DockSample
         public PropertyGrid PropertyGrid
         {
             get { return _propertyGrid; }
+        }
+
+        public FrmNavigator Navigator
+        {
+            get { return _navigator; }
+        }
+
+        public FrmGraph Graph
+        {
+            get { return _graph; }
         }
 
         #endregion
