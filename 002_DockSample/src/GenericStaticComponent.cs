@@ -43,7 +43,7 @@ namespace DockSample
             ReadOnlyAttribute attr = (ReadOnlyAttribute)props.Attributes[typeof(ReadOnlyAttribute)];
             // ReadOnlyAttribute exposes no setter, so its private isReadOnly field is written by
             // reflection. The same pattern is used for every lock below.
-            FieldInfo sa = attr.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo sa = ReadOnlyFlag.Field(attr);
             sa.SetValue(attr, true);
         }
 
@@ -62,29 +62,29 @@ namespace DockSample
             foreach (PropertyDescriptor rof in TypeDescriptor.GetProperties(iLoad))
             {
                 attr = (ReadOnlyAttribute)rof.Attributes[typeof(ReadOnlyAttribute)];
-                fi = attr.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+                fi = ReadOnlyFlag.Field(attr);
                 fi.SetValue(attr, selected);
             }
 
             // UNSET READ ONLY FOR ALL SPECIFIED FIELDS
             props = TypeDescriptor.GetProperties(iLoad.GetType())["Name"];
             attr = (ReadOnlyAttribute)props.Attributes[typeof(ReadOnlyAttribute)];
-            fi = attr.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+            fi = ReadOnlyFlag.Field(attr);
             fi.SetValue(attr, false);
 
             props = TypeDescriptor.GetProperties(iLoad.GetType())["AutoSelect"];
             attr = (ReadOnlyAttribute)props.Attributes[typeof(ReadOnlyAttribute)];
-            fi = attr.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+            fi = ReadOnlyFlag.Field(attr);
             fi.SetValue(attr, false);
 
             props = TypeDescriptor.GetProperties(iLoad.GetType())["Campaign"];
             attr = (ReadOnlyAttribute)props.Attributes[typeof(ReadOnlyAttribute)];
-            fi = attr.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+            fi = ReadOnlyFlag.Field(attr);
             fi.SetValue(attr, true);
 
             props = TypeDescriptor.GetProperties(iLoad.GetType())["Sold"];
             attr = (ReadOnlyAttribute)props.Attributes[typeof(ReadOnlyAttribute)];
-            fi = attr.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+            fi = ReadOnlyFlag.Field(attr);
             // This reads this component's AutoSelect and Campaign, not iLoad's. Sold stays
             // editable only for a manually selected campaign item.
             if (!AutoSelect && Campaign)
@@ -94,17 +94,17 @@ namespace DockSample
 
             props = TypeDescriptor.GetProperties(iLoad.GetType())["MainType"];
             attr = (ReadOnlyAttribute)props.Attributes[typeof(ReadOnlyAttribute)];
-            fi = attr.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+            fi = ReadOnlyFlag.Field(attr);
             fi.SetValue(attr, true);
 
             props = TypeDescriptor.GetProperties(iLoad.GetType())["NomSpd"];
             attr = (ReadOnlyAttribute)props.Attributes[typeof(ReadOnlyAttribute)];
-            fi = attr.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+            fi = ReadOnlyFlag.Field(attr);
             fi.SetValue(attr, true);
 
             props = TypeDescriptor.GetProperties(iLoad.GetType())["NomTrq"];
             attr = (ReadOnlyAttribute)props.Attributes[typeof(ReadOnlyAttribute)];
-            fi = attr.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+            fi = ReadOnlyFlag.Field(attr);
             fi.SetValue(attr, true);
         }
 
@@ -189,7 +189,7 @@ namespace DockSample
                     // again when Campaign turns false.
                     PropertyDescriptor props = TypeDescriptor.GetProperties(GetType())["Sold"];
                     ReadOnlyAttribute attr = (ReadOnlyAttribute)props.Attributes[typeof(ReadOnlyAttribute)];
-                    FieldInfo fi = attr.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+                    FieldInfo fi = ReadOnlyFlag.Field(attr);
 
                     if (value == true)
                         fi.SetValue(attr, false);

@@ -44,9 +44,7 @@ namespace DockSample
             // ReadOnlyAttribute instances are shared per type, so flipping the private isReadOnly
             // field affects every Motor in every property grid, not just this instance.
             System.Reflection.FieldInfo fieldToChange =
-                attribute.GetType().GetField("isReadOnly",
-                System.Reflection.BindingFlags.NonPublic |
-                System.Reflection.BindingFlags.Instance);
+                ReadOnlyFlag.Field(attribute);
             fieldToChange.SetValue(attribute, true);
         }
         [RefreshProperties(RefreshProperties.All)]
@@ -64,9 +62,9 @@ namespace DockSample
             {
                 //setting the new value to the "ReadOnlyAttribute" field of all properties
                 ReadOnlyAttribute attribute = (ReadOnlyAttribute)desc.Attributes[typeof(ReadOnlyAttribute)];
-                // Relies on the framework's private isReadOnly field; if the field is absent,
-                // GetField returns null and SetValue throws.
-                System.Reflection.FieldInfo field = attribute.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                // Relies on the attribute's private flag field, which ReadOnlyFlag finds under
+                // .NET Framework and Mono.
+                System.Reflection.FieldInfo field = ReadOnlyFlag.Field(attribute);
                 field.SetValue(attribute, makeReadOnly);
             }
           
@@ -75,44 +73,44 @@ namespace DockSample
             //make the Name not editable
             PropertyDescriptor descriptor23 = TypeDescriptor.GetProperties(motor.GetType())["Name"];
             ReadOnlyAttribute attribute23 = (ReadOnlyAttribute)descriptor23.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange23 = attribute23.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            System.Reflection.FieldInfo fieldToChange23 = ReadOnlyFlag.Field(attribute23);
             fieldToChange23.SetValue(attribute23, true);
 
             //Make the autoselect editable
             PropertyDescriptor descriptor24 = TypeDescriptor.GetProperties(motor.GetType())["AutoSelect"];
             ReadOnlyAttribute attribute24 = (ReadOnlyAttribute)descriptor24.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange24 = attribute24.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            System.Reflection.FieldInfo fieldToChange24 = ReadOnlyFlag.Field(attribute24);
             fieldToChange24.SetValue(attribute24, false);
 
             //Make the Campaign Not editable            
             PropertyDescriptor descriptor25 = TypeDescriptor.GetProperties(motor.GetType())["Campaign"];
             ReadOnlyAttribute attribute25 = (ReadOnlyAttribute)descriptor25.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange25 = attribute25.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            System.Reflection.FieldInfo fieldToChange25 = ReadOnlyFlag.Field(attribute25);
             fieldToChange25.SetValue(attribute25, true);
             //Make the Sold Not editable
 
             PropertyDescriptor descriptor32 = TypeDescriptor.GetProperties(motor.GetType())["Sold"];
             ReadOnlyAttribute attribute32 = (ReadOnlyAttribute)descriptor32.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange32 = attribute32.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            System.Reflection.FieldInfo fieldToChange32 = ReadOnlyFlag.Field(attribute32);
             fieldToChange32.SetValue(attribute32, true);
 
             //Make MainType Not editable           
             PropertyDescriptor descriptor26 = TypeDescriptor.GetProperties(motor.GetType())["MainType"];
             ReadOnlyAttribute attribute26 = (ReadOnlyAttribute)descriptor26.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange26 = attribute26.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            System.Reflection.FieldInfo fieldToChange26 = ReadOnlyFlag.Field(attribute26);
             fieldToChange26.SetValue(attribute26, true);
            
             //Make NomSpd Not editable
             PropertyDescriptor descriptor27 = TypeDescriptor.GetProperties(motor.GetType())["NomSpd"];
             ReadOnlyAttribute attribute27 = (ReadOnlyAttribute)descriptor27.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange27 = attribute27.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            System.Reflection.FieldInfo fieldToChange27 = ReadOnlyFlag.Field(attribute27);
             fieldToChange27.SetValue(attribute27, true);
 
 
             //Make NomTrq Not editable
             PropertyDescriptor descriptor28 = TypeDescriptor.GetProperties(motor.GetType())["NomTrq"];
             ReadOnlyAttribute attribute28 = (ReadOnlyAttribute)descriptor28.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange28 = attribute28.GetType().GetField("isReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            System.Reflection.FieldInfo fieldToChange28 = ReadOnlyFlag.Field(attribute28);
             fieldToChange28.SetValue(attribute28, true);
         
     }

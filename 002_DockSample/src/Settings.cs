@@ -281,8 +281,7 @@ namespace DockSample
 
                 ReadOnlyAttribute ro = (ReadOnlyAttribute)propertyDescriptor.Attributes
                                     [typeof(ReadOnlyAttribute)];
-                FieldInfo fi = ro.GetType().GetField("isReadOnly", 
-                                    BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo fi = ReadOnlyFlag.Field(ro);
                 // The family filter can only be edited for Wittenstein. For any other brand the
                 // family is reset to Undefined first and then locked.
                 if (value == GearBoxBrand.Wittenstein)
