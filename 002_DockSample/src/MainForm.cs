@@ -23,6 +23,10 @@ namespace DockSample
 
         private ApplicationData _applicationData = new ApplicationData();
         private SortedList<int, ILoad> _loads = new SortedList<int, ILoad>();
+        private Moves _moves = new Moves();
+        private Motor _motor = new Motor();
+        private Move _graphMove;
+        private bool _rebuildingTree;
 
         #endregion
 
@@ -55,7 +59,11 @@ namespace DockSample
             _navigator.CreateTreeView();
             _navigator.AddInsertLoadEvent += Navigator_AddInsertLoadEvent;
             _navigator.MoveRemoveLoadEvent += Navigator_MoveRemoveLoadEvent;
+            _navigator.AddInsertMoveEvent += Navigator_AddInsertMoveEvent;
+            _navigator.MoveRemoveMoveEvent += Navigator_MoveRemoveMoveEvent;
             _navigator.treeView_Navigator.AfterSelect += TreeView_AfterSelect;
+            _propertyGrid.PropertyValueChanged += delegate { Calculate(); };
+            _motor.PropertyChanged += Motor_PropertyChanged;
             _navigator.AddApplicationDataNode(_applicationData);
             _navigator.Show(_dockPanel, DockState.DockLeft);
             _graph.Show(_dockPanel, DockState.Document);
@@ -91,6 +99,16 @@ namespace DockSample
             get { return _loads; }
         }
 
+        public Moves Moves
+        {
+            get { return _moves; }
+        }
+
+        public Motor Motor
+        {
+            get { return _motor; }
+        }
+
         #endregion
 
         #region Loads
@@ -105,7 +123,13 @@ namespace DockSample
             chain.Insert(index, load);
             SetLoads(chain);
             AttachLoad(load);
+            foreach (Move move in _moves.MovesList.Values)
+            {
+                move.UpdateLoadResults(_loads);
+                move.ActivateLoadResult(index);
+            }
             _navigator.AddLoadNode(index, load, load.Name);
+            Calculate();
         }
 
         private void Navigator_MoveRemoveLoadEvent(object sender, MoveRemoveLoadEventArgs e)
@@ -127,6 +151,7 @@ namespace DockSample
                 _navigator.RemoveLoadNode(load.Name);
                 if (_propertyGrid.SelectedObject == load)
                     _propertyGrid.SelectedObject = null;
+                UpdateMovesAndCalculate();
             }
             else if (newIndex != index && newIndex >= 0 && newIndex < chain.Count)
             {
@@ -136,6 +161,7 @@ namespace DockSample
                 _navigator.RemoveLoadNode(load.Name);
                 _navigator.AddLoadNode(newIndex, load, load.Name);
                 _navigator.SelectLoadNode(load.Name);
+                UpdateMovesAndCalculate();
             }
         }
 
@@ -166,6 +192,17 @@ namespace DockSample
             while (names.Contains(prefix + number))
                 number++;
             return prefix + number;
+        }
+
+        /// <summary>
+        /// After the chain changed: each move keeps the active flags of its loads, then all is
+        /// calculated again.
+        /// </summary>
+        private void UpdateMovesAndCalculate()
+        {
+            foreach (Move move in _moves.MovesList.Values)
+                move.UpdateLoadResults(_loads);
+            Calculate();
         }
 
         private void SetLoads(IList<ILoad> chain)
@@ -217,12 +254,177 @@ namespace DockSample
 
         #endregion
 
+        #region Moves
+
+        private void Navigator_AddInsertMoveEvent(object sender, AddInsertMoveEventArgs e)
+        {
+            Profile profile = e.MoveType == MoveType.PreDefined ? Profile.Symmetric : Profile.Undefined;
+            Move move = new Move(FreeName("Move", _moves.MovesList.Values.Select(m => m.Name)), e.MoveType, profile);
+            move.SectorsList.CollectionChanged += move.Sectors_CollectionChanged;
+            move.ActivateLoadResults(_loads);
+
+            List<Move> moves = _moves.MovesList.Values.ToList();
+            int index = moves.FindIndex(m => m.Name == e.NodeName);
+            if (e.NodeName == "Moves" || index < 0)
+                index = moves.Count;
+            moves.Insert(index, move);
+            SetMoves(moves);
+            _graphMove = move;
+            Calculate();
+            SelectMoveNode(move);
+        }
+
+        private void Navigator_MoveRemoveMoveEvent(object sender, MoveRemoveMoveEventArgs e)
+        {
+            List<Move> moves = _moves.MovesList.Values.ToList();
+            int index = moves.FindIndex(m => m.Name == e.NodeName);
+            if (index < 0 || e.MoveRemoveEvent == MoveRemoveEvent.Insert)
+                return;
+            Move move = moves[index];
+            int newIndex = index;
+            if (e.MoveRemoveEvent == MoveRemoveEvent.MoveUp) newIndex = index - 1;
+            if (e.MoveRemoveEvent == MoveRemoveEvent.MoveDown) newIndex = index + 1;
+
+            if (e.MoveRemoveEvent == MoveRemoveEvent.Remove)
+            {
+                moves.RemoveAt(index);
+                move.SectorsList.CollectionChanged -= move.Sectors_CollectionChanged;
+                if (_propertyGrid.SelectedObject == move)
+                    _propertyGrid.SelectedObject = null;
+                if (_graphMove == move)
+                    _graphMove = null;
+            }
+            else if (newIndex != index && newIndex >= 0 && newIndex < moves.Count)
+            {
+                moves.RemoveAt(index);
+                moves.Insert(newIndex, move);
+            }
+            else
+                return;
+            SetMoves(moves);
+            Calculate();
+            if (e.MoveRemoveEvent != MoveRemoveEvent.Remove)
+                SelectMoveNode(move);
+        }
+
+        private void SetMoves(IList<Move> moves)
+        {
+            _moves.MovesList.Clear();
+            for (int i = 0; i < moves.Count; i++)
+                _moves.MovesList.Add(i, moves[i]);
+        }
+
+        /// <summary>
+        /// One sector per phase of the profile: 2 for Triangular, 3 for Symmetric and Asymmetric,
+        /// 1 for a user-defined move, none for a predefined move without a profile.
+        /// </summary>
+        private static void SetSectors(Move move)
+        {
+            int count = 0;
+            if (move.MoveType == MoveType.UserDefined)
+                count = 1;
+            else if (move.Profile == Profile.Triangular)
+                count = 2;
+            else if (move.Profile == Profile.Symmetric || move.Profile == Profile.Asymmetric)
+                count = 3;
+            while (move.SectorsList.Count > count)
+                move.SectorsList.RemoveAt(move.SectorsList.Count - 1);
+            while (move.SectorsList.Count < count)
+                move.SectorsList.Add(new Sector());
+        }
+
+        /// <summary>
+        /// Calculates every move (profile, load chain, motor), rebuilds the move nodes and draws
+        /// the graphs of the selected move.
+        /// </summary>
+        public void Calculate()
+        {
+            foreach (Move move in _moves.MovesList.Values)
+            {
+                SetSectors(move);
+                move.CalcMoveResults();
+                move.CalcLoadResults(_loads);
+                move.CalcMotorResults(_motor);
+            }
+
+            _rebuildingTree = true;
+            try
+            {
+                TreeNode movesNode = _navigator.FindNode(_navigator.treeView_Navigator.Nodes[0], "Moves");
+                foreach (TreeNode node in movesNode.Nodes.Cast<TreeNode>().ToList())
+                    _navigator.RemoveMoveNode(node.Name);
+                foreach (KeyValuePair<int, Move> pair in _moves.MovesList)
+                {
+                    _navigator.AddMoveNode(pair.Key, pair.Value, pair.Value.Name);
+                    for (int i = 0; i < pair.Value.SectorsList.Count; i++)
+                        _navigator.AddSectorNode(pair.Value.SectorsList[i], pair.Value.Name, "Sector" + (i + 1), i);
+                }
+                Move shown = _propertyGrid.SelectedObject as Move;
+                if (shown != null)
+                    SelectMoveNode(shown);
+            }
+            finally
+            {
+                _rebuildingTree = false;
+            }
+            _propertyGrid.Refresh();
+            DrawGraphs();
+        }
+
+        private void DrawGraphs()
+        {
+            if (_graphMove == null)
+            {
+                _graph.ClearJerkAccAndVelDistGraph();
+                _graph.ClearTorqueAndRegenPwrGraph();
+                _graph.ClearTorquePerComponentsGraph();
+                return;
+            }
+            List<SectorElement> elements = _graphMove.GetAllSectorElements();
+            _graph.CreateJerkAccAndVelDistGraphs(elements);
+            _graph.AddMotorSpeedToVelGraph(elements, 60 / _graphMove.TotalLoadResults.InpMovePerRev, _motor.NomSpd, _motor.MaxSpd);
+            _graph.CreateTorqueGraph(elements, _motor.NomTrq, _motor.MaxTrq);
+            _graph.CreateTorquePerComponentGraph(_graphMove.MotorResults, _graphMove.LoadResultsList);
+        }
+
+        private void SelectMoveNode(Move move)
+        {
+            TreeNode node = _navigator.FindNode(_navigator.FindNode(_navigator.treeView_Navigator.Nodes[0], "Moves"), move.Name);
+            _navigator.treeView_Navigator.SelectedNode = node;
+        }
+
+        private void Motor_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "AutoSelect")
+            {
+                _motor.SetOrResetReadOnlyAttributes(_motor);
+                _propertyGrid.Refresh();
+            }
+        }
+
+        #endregion
+
         #region Properties window
 
         private void TreeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            if (e.Node == null || e.Node.Parent == null)
+            if (_rebuildingTree || e.Node == null || e.Node.Parent == null)
                 return;
+            if (e.Node.Name == "Motor")
+            {
+                _motor.SetOrResetReadOnlyAttributes(_motor);
+                _propertyGrid.SelectedObject = _motor;
+            }
+            TreeNode moveNode = e.Node;
+            while (moveNode.Parent != null && moveNode.Parent.Name != "Moves")
+                moveNode = moveNode.Parent;
+            Move move = moveNode.Parent == null ? null : _moves.MovesList.Values.FirstOrDefault(m => m.Name == moveNode.Name);
+            if (move != null)
+            {
+                ShowInProperties(move);
+                _graphMove = move;
+                DrawGraphs();
+            }
             if (e.Node.Parent.Name == "Loads")
             {
                 ILoad load = _loads.Values.FirstOrDefault(l => l.Name == e.Node.Name);

@@ -937,6 +937,38 @@ namespace DockSample
                 }
             }
         }
+
+        /// <summary>
+        /// Motor step after CalcLoadResults: each sample's motor torque limit (MaxTrq up to
+        /// FldWeakSpd, falling linearly to 0 at MaxSpd above it; no field weakening when FldWeakSpd
+        /// is 0) and the motor's RMS torque, load torque plus rotor inertia times its acceleration.
+        /// </summary>
+        public void CalcMotorResults(Motor motor)
+        {
+            double sum = 0;
+            int count = 0;
+            foreach (Sector sector in SectorsList)
+            {
+                foreach (SectorElement sectorElement in sector.SectorElementsList)
+                {
+                    double spdRpm = Math.Abs(60 * sectorElement.Vel / TotalLoadResults.InpMovePerRev);
+                    double limit = motor.MaxTrq;
+                    if (motor.FldWeakSpd > 0 && spdRpm > motor.FldWeakSpd)
+                    {
+                        if (motor.MaxSpd > motor.FldWeakSpd)
+                            limit = motor.MaxTrq * Math.Max(0, (motor.MaxSpd - spdRpm) / (motor.MaxSpd - motor.FldWeakSpd));
+                        else
+                            limit = 0;
+                    }
+                    sectorElement.MotorTorqueLimit = limit;
+
+                    double torque = sectorElement.Torque + motor.Inertia * 2 * Math.PI * sectorElement.Acc / TotalLoadResults.InpMovePerRev;
+                    sum += torque * torque;
+                    count++;
+                }
+            }
+            MotorResults.RmsTrqED = count > 0 ? Math.Sqrt(sum / count) : 0;
+        }
         #endregion
 
         public List<SectorElement> GetAllSectorElements()

@@ -247,22 +247,25 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 return;
             }
 
-            Rectangle plot = new Rectangle(56, top + Font.Height + 6, Math.Max(1, Width - 112), Math.Max(1, Height - top - Font.Height - 26));
+            Rectangle plot = new Rectangle(72, top + Font.Height + 6, Math.Max(1, Width - 144), Math.Max(1, Height - top - Font.Height - 26));
             g.DrawRectangle(Pens.Gray, plot);
             DrawAxisTitle(g, area.AxisY.Title, new Rectangle(0, plot.Top, 20, plot.Height));
             DrawAxisTitle(g, area.AxisY2.Title, new Rectangle(Width - 20, plot.Top, 20, plot.Height));
 
-            List<DataPoint> all = _series.SelectMany(s => s.Points).ToList();
+            // Points whose values are not finite (a chain without travel per revolution) are not drawn.
+            Func<DataPoint, bool> finite = p => !double.IsNaN(p.XValue) && !double.IsInfinity(p.XValue)
+                && !double.IsNaN(p.YValues[0]) && !double.IsInfinity(p.YValues[0]);
+            List<DataPoint> all = _series.SelectMany(s => s.Points).Where(finite).ToList();
             if (all.Count == 0)
                 return;
             double xMin = all.Min(p => p.XValue), xMax = all.Max(p => p.XValue);
             foreach (AxisType axis in new[] { AxisType.Primary, AxisType.Secondary })
             {
-                List<Series> onAxis = _series.Where(s => s.YAxisType == axis && s.Points.Count > 0).ToList();
+                List<Series> onAxis = _series.Where(s => s.YAxisType == axis && s.Points.Any(finite)).ToList();
                 if (onAxis.Count == 0)
                     continue;
-                double yMin = Math.Min(0, onAxis.SelectMany(s => s.Points).Min(p => p.YValues[0]));
-                double yMax = Math.Max(0, onAxis.SelectMany(s => s.Points).Max(p => p.YValues[0]));
+                double yMin = Math.Min(0, onAxis.SelectMany(s => s.Points).Where(finite).Min(p => p.YValues[0]));
+                double yMax = Math.Max(0, onAxis.SelectMany(s => s.Points).Where(finite).Max(p => p.YValues[0]));
                 if (yMax - yMin <= 0) yMax = yMin + 1;
                 Func<double, float> toY = y => (float)(plot.Bottom - (y - yMin) / (yMax - yMin) * plot.Height);
                 Func<double, float> toX = x => (float)(plot.Left + (xMax > xMin ? (x - xMin) / (xMax - xMin) : 0.5) * plot.Width);
@@ -272,6 +275,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     g.SetClip(plot);
                     foreach (StripLine strip in area.AxisY.StripLines)
                     {
+                        if (double.IsNaN(strip.IntervalOffset + strip.StripWidth) || double.IsInfinity(strip.IntervalOffset + strip.StripWidth))
+                            continue;
                         float y1 = toY(strip.IntervalOffset + strip.StripWidth), y2 = toY(strip.IntervalOffset);
                         using (Brush brush = new SolidBrush(strip.BackColor))
                             g.FillRectangle(brush, plot.Left, Math.Min(y1, y2), plot.Width, Math.Abs(y2 - y1));
@@ -282,7 +287,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
                 foreach (Series series in onAxis)
                 {
-                    PointF[] line = series.Points.Select(p => new PointF(toX(p.XValue), toY(p.YValues[0]))).ToArray();
+                    PointF[] line = series.Points.Where(finite).Select(p => new PointF(toX(p.XValue), toY(p.YValues[0]))).ToArray();
                     using (Pen pen = new Pen(ColorOf(series), series.BorderWidth))
                     {
                         if (line.Length > 1) g.DrawLines(pen, line);
@@ -332,7 +337,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         private void DrawPie(Graphics g, Series series, Rectangle bounds)
         {
             double total = series.Points.Sum(p => Math.Abs(p.YValues[0]));
-            if (total <= 0)
+            if (!(total > 0) || double.IsInfinity(total))
                 return;
             int diameter = Math.Max(1, Math.Min(bounds.Width / 2, bounds.Height));
             Rectangle circle = new Rectangle(bounds.Left, bounds.Top + (bounds.Height - diameter) / 2, diameter, diameter);
