@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
@@ -25,6 +26,7 @@ namespace DockSample
         private SortedList<int, ILoad> _loads = new SortedList<int, ILoad>();
         private Moves _moves = new Moves();
         private Motor _motor = new Motor();
+        private SortedList<int, IAccessory> _accessories = NewAccessories();
         private Move _graphMove;
         private bool _rebuildingTree;
 
@@ -36,6 +38,10 @@ namespace DockSample
             ClientSize = new System.Drawing.Size(1000, 700);
 
             ToolStripMenuItem fileMenu = new ToolStripMenuItem("File");
+            fileMenu.DropDownItems.Add("New", null, delegate { NewProject(); });
+            fileMenu.DropDownItems.Add("Open...", null, FileOpen_Click);
+            fileMenu.DropDownItems.Add("Save As...", null, FileSaveAs_Click);
+            fileMenu.DropDownItems.Add(new ToolStripSeparator());
             fileMenu.DropDownItems.Add("Exit", null, delegate { Close(); });
             _menuStrip.Items.Add(fileMenu);
             ToolStripMenuItem toolsMenu = new ToolStripMenuItem("Tools");
@@ -62,7 +68,7 @@ namespace DockSample
             _navigator.AddInsertMoveEvent += Navigator_AddInsertMoveEvent;
             _navigator.MoveRemoveMoveEvent += Navigator_MoveRemoveMoveEvent;
             _navigator.treeView_Navigator.AfterSelect += TreeView_AfterSelect;
-            _propertyGrid.PropertyValueChanged += delegate { Calculate(); };
+            _propertyGrid.PropertyValueChanged += PropertyGrid_PropertyValueChanged;
             _motor.PropertyChanged += Motor_PropertyChanged;
             _navigator.AddApplicationDataNode(_applicationData);
             _navigator.Show(_dockPanel, DockState.DockLeft);
@@ -107,6 +113,19 @@ namespace DockSample
         public Motor Motor
         {
             get { return _motor; }
+        }
+
+        public ApplicationData ApplicationData
+        {
+            get { return _applicationData; }
+        }
+
+        /// <summary>
+        /// The 16 accessory slots, in the order XML.LoadFromXml fills them.
+        /// </summary>
+        public SortedList<int, IAccessory> Accessories
+        {
+            get { return _accessories; }
         }
 
         #endregion
@@ -348,6 +367,7 @@ namespace DockSample
             }
 
             _rebuildingTree = true;
+            _navigator.treeView_Navigator.BeginUpdate();
             try
             {
                 TreeNode movesNode = _navigator.FindNode(_navigator.treeView_Navigator.Nodes[0], "Moves");
@@ -365,6 +385,7 @@ namespace DockSample
             }
             finally
             {
+                _navigator.treeView_Navigator.EndUpdate();
                 _rebuildingTree = false;
             }
             _propertyGrid.Refresh();
@@ -404,12 +425,137 @@ namespace DockSample
 
         #endregion
 
+        #region Project file
+
+        private static SortedList<int, IAccessory> NewAccessories()
+        {
+            IAccessory[] slots =
+            {
+                new Cable(MainType.EncoderCable), new Cable(MainType.MotorCable), new Cable(MainType.BrakeCable),
+                new Drive(), new BrakeResistor(), new Filter(MainType.EMCFilter), new Filter(MainType.DCFilter),
+                new Option(MainType.Battery), new Option(MainType.Safety), new Option(MainType.IOCard),
+                new Option(MainType.IOCable), new Option(MainType.BusCable), new Option(MainType.Controller),
+                new Option(MainType.ExtensionCard), new Option(MainType.ExtensionCable), new Option(MainType.ExtensionTerminal)
+            };
+            SortedList<int, IAccessory> accessories = new SortedList<int, IAccessory>();
+            for (int i = 0; i < slots.Length; i++)
+                accessories.Add(i, slots[i]);
+            return accessories;
+        }
+
+        public void NewProject()
+        {
+            SetProject(new ApplicationData(), new Moves(), new SortedList<int, ILoad>(), new Motor(), NewAccessories());
+        }
+
+        /// <summary>
+        /// Reads a project into fresh objects and shows it; a file that XML rejects throws and
+        /// leaves the open project as it was.
+        /// </summary>
+        public void OpenProject(string fileName)
+        {
+            ApplicationData applicationData = new ApplicationData();
+            Moves moves = new Moves();
+            SortedList<int, ILoad> loads = new SortedList<int, ILoad>();
+            Motor motor = new Motor();
+            SortedList<int, IAccessory> accessories = NewAccessories();
+            using (FileStream stream = File.OpenRead(fileName))
+                new XML().LoadFromXml(stream, applicationData, moves, loads, motor, accessories);
+            SetProject(applicationData, moves, loads, motor, accessories);
+        }
+
+        public void SaveProject(string fileName)
+        {
+            Calculate();
+            new XML().SaveAsXml(fileName, _applicationData, _moves, _loads, _motor, _accessories);
+        }
+
+        private void SetProject(ApplicationData applicationData, Moves moves, SortedList<int, ILoad> loads, Motor motor, SortedList<int, IAccessory> accessories)
+        {
+            TreeNode root = _navigator.treeView_Navigator.Nodes[0];
+            _navigator.treeView_Navigator.BeginUpdate();
+            foreach (ILoad load in _loads.Values)
+            {
+                DetachLoad(load);
+                _navigator.RemoveLoadNode(load.Name);
+            }
+            foreach (Move move in _moves.MovesList.Values)
+                move.SectorsList.CollectionChanged -= move.Sectors_CollectionChanged;
+            _motor.PropertyChanged -= Motor_PropertyChanged;
+            _navigator.FindNode(root, "ApplicationData").Nodes.Clear();
+            _propertyGrid.SelectedObject = null;
+
+            _applicationData = applicationData;
+            _motor = motor;
+            _motor.PropertyChanged += Motor_PropertyChanged;
+            _accessories = accessories;
+            SetLoads(loads.Values.ToList());
+            foreach (KeyValuePair<int, ILoad> pair in _loads)
+            {
+                AttachLoad(pair.Value);
+                _navigator.AddLoadNode(pair.Key, pair.Value, pair.Value.Name);
+            }
+            _moves = moves;
+            foreach (Move move in _moves.MovesList.Values)
+            {
+                move.SectorsList.CollectionChanged += move.Sectors_CollectionChanged;
+                move.UpdateLoadResults(_loads);
+            }
+            _graphMove = _moves.MovesList.Values.FirstOrDefault();
+            _navigator.AddApplicationDataNode(_applicationData);
+            Calculate();
+            _navigator.treeView_Navigator.EndUpdate();
+            root.EnsureVisible();
+        }
+
+        private void FileOpen_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Project files (*.xml)|*.xml";
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                try
+                {
+                    OpenProject(dialog.FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, ex.Message, "Open", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+        }
+
+        private void FileSaveAs_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = "Project files (*.xml)|*.xml";
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    SaveProject(dialog.FileName);
+            }
+        }
+
+        #endregion
+
         #region Properties window
+
+        private void PropertyGrid_PropertyValueChanged(object sender, PropertyValueChangedEventArgs e)
+        {
+            if (_propertyGrid.SelectedObject == _applicationData)
+            {
+                _navigator.FindNode(_navigator.treeView_Navigator.Nodes[0], "ApplicationData").Nodes.Clear();
+                _navigator.AddApplicationDataNode(_applicationData);
+            }
+            Calculate();
+        }
 
         private void TreeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
             if (_rebuildingTree || e.Node == null || e.Node.Parent == null)
                 return;
+            if (e.Node.Name == "ApplicationData")
+                ShowInProperties(_applicationData);
             if (e.Node.Name == "Motor")
             {
                 _motor.SetOrResetReadOnlyAttributes(_motor);

@@ -1,0 +1,95 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DockSample.Tests
+{
+    public class ProjectFileTests
+    {
+        private static void Click(MainForm form, string node, params string[] path)
+        {
+            TreeNode treeNode = form.Navigator.FindNode(form.Navigator.treeView_Navigator.Nodes[0], node);
+            treeNode.TreeView.SelectedNode = treeNode;
+            ToolStripItemCollection items = treeNode.ContextMenuStrip.Items;
+            ToolStripMenuItem item = null;
+            foreach (string text in path)
+            {
+                item = items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
+                items = item.DropDownItems;
+            }
+            item.PerformClick();
+        }
+
+        [Fact]
+        public void SavedProjectOpensIntoAFreshMainForm()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "DockSampleRoundTrip.xml");
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                form.ApplicationData.AppName = "Lift";
+                form.ApplicationData.Customer = "ACME";
+                Click(form, "Loads", "New load", "GearBox");
+                Click(form, "Loads", "New load", "BallScrew");
+                Click(form, "Loads", "New load", "Mass");
+                ((GearBox)form.Loads[0]).Gearing = 5;
+                ((BallScrew)form.Loads[1]).MovePerRev = 0.01;
+                ((LoadMass)form.Loads[2]).Mass = 10;
+                Click(form, "Moves", "New move", "PreDefined");
+                Click(form, "Moves", "New move", "UserDefined");
+                form.Moves.MovesList[0].Time = 1;
+                form.Moves.MovesList[0].Distance = 0.5;
+                form.Moves.MovesList[1].LoadResultsList[2].Active = false;
+                form.Motor.MaxTrq = 3;
+                ((Drive)form.Accessories[3]).ArticleNo = "D-100";
+                form.SaveProject(file);
+            }
+
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                form.OpenProject(file);
+
+                Assert.Equal("Lift", form.ApplicationData.AppName);
+                Assert.Equal("ACME", form.ApplicationData.Customer);
+                Assert.Equal(new[] { "GearBox1", "BallScrew1", "Mass1" }, form.Loads.Values.Select(l => l.Name));
+                Assert.Equal(5, ((GearBox)form.Loads[0]).Gearing);
+                Assert.Equal(10, ((LoadMass)form.Loads[2]).Mass);
+                Assert.Equal(new[] { "Move1", "Move2" }, form.Moves.MovesList.Values.Select(m => m.Name));
+                Assert.Equal(0.5, form.Moves.MovesList[0].Distance);
+                Assert.True(form.Moves.MovesList[0].LoadResultsList[2].Active);
+                Assert.False(form.Moves.MovesList[1].LoadResultsList[2].Active);
+                Assert.True(form.Moves.MovesList[0].TotalLoadResults.RmsTrqED > 0);
+                Assert.Equal(3, form.Motor.MaxTrq);
+                Assert.Equal("D-100", form.Accessories[3].ArticleNo);
+                TreeNode root = form.Navigator.treeView_Navigator.Nodes[0];
+                Assert.Equal(3, form.Navigator.FindNode(root, "Loads").Nodes.Count);
+                Assert.Equal(2, form.Navigator.FindNode(root, "Moves").Nodes.Count);
+                Assert.Equal("AppName: Lift", form.Navigator.FindNode(root, "AppName").Text);
+
+                form.NewProject();
+                Assert.Empty(form.Loads);
+                Assert.Empty(form.Navigator.FindNode(root, "Loads").Nodes);
+                Assert.Empty(form.Navigator.FindNode(root, "Moves").Nodes);
+                Assert.Equal(5, form.Navigator.FindNode(root, "ApplicationData").Nodes.Count);
+            }
+        }
+
+        [Fact]
+        public void RejectedFileLeavesTheOpenProject()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "DockSampleNotAProject.xml");
+            File.WriteAllText(file, "<?xml version=\"1.0\"?><Other><Thing/></Other>");
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Click(form, "Loads", "New load", "GearBox");
+
+                Assert.ThrowsAny<System.Exception>(() => form.OpenProject(file));
+                Assert.Equal("GearBox1", form.Loads.Single().Value.Name);
+                Assert.Single(form.Navigator.FindNode(form.Navigator.treeView_Navigator.Nodes[0], "Loads").Nodes);
+            }
+        }
+    }
+}
