@@ -2,34 +2,17 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static DockSample.Tests.NavigatorMenu;
 
 namespace DockSample.Tests
 {
     public class LoadsTests
     {
-        private static TreeNode LoadsNode(MainForm form)
-        {
-            return form.Navigator.FindNode(form.Navigator.treeView_Navigator.Nodes[0], "Loads");
-        }
-
-        private static void Click(TreeNode node, params string[] path)
-        {
-            node.TreeView.SelectedNode = node;
-            ToolStripItemCollection items = node.ContextMenuStrip.Items;
-            ToolStripMenuItem item = null;
-            foreach (string text in path)
-            {
-                item = items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
-                items = item.DropDownItems;
-            }
-            item.PerformClick();
-        }
-
         private static void AssertChain(MainForm form, params string[] names)
         {
             Assert.Equal(Enumerable.Range(0, names.Length), form.Loads.Keys);
             Assert.Equal(names, form.Loads.Values.Select(l => l.Name));
-            Assert.Equal(names, LoadsNode(form).Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(names, Node(form, "Loads").Nodes.Cast<TreeNode>().Select(n => n.Text));
         }
 
         [Fact]
@@ -38,26 +21,26 @@ namespace DockSample.Tests
             using (MainForm form = new MainForm())
             {
                 form.Show();
-                Click(LoadsNode(form), "New load", "GearBox");
-                Click(LoadsNode(form), "New load", "BallScrew");
-                Click(LoadsNode(form), "New load", "Mass");
+                Click(Node(form, "Loads"), "New load", "GearBox");
+                Click(Node(form, "Loads"), "New load", "BallScrew");
+                Click(Node(form, "Loads"), "New load", "Mass");
                 AssertChain(form, "GearBox1", "BallScrew1", "Mass1");
                 Assert.IsType<LoadMass>(form.Loads[2]);
                 Assert.Same(form.Loads[2], form.PropertyGrid.SelectedObject);
 
-                Click(LoadsNode(form).Nodes[1], "Insert", "GearBox");
+                Click(Node(form, "Loads").Nodes[1], "Insert", "GearBox");
                 AssertChain(form, "GearBox1", "GearBox2", "BallScrew1", "Mass1");
 
-                Click(LoadsNode(form).Nodes[3], "MoveUp");
+                Click(Node(form, "Loads").Nodes[3], "MoveUp");
                 AssertChain(form, "GearBox1", "GearBox2", "Mass1", "BallScrew1");
-                Click(LoadsNode(form).Nodes[3], "MoveDown");
+                Click(Node(form, "Loads").Nodes[3], "MoveDown");
                 AssertChain(form, "GearBox1", "GearBox2", "Mass1", "BallScrew1");
-                Click(LoadsNode(form).Nodes[0], "MoveDown");
+                Click(Node(form, "Loads").Nodes[0], "MoveDown");
                 AssertChain(form, "GearBox2", "GearBox1", "Mass1", "BallScrew1");
 
-                Click(LoadsNode(form).Nodes[0], "Remove");
+                Click(Node(form, "Loads").Nodes[0], "Remove");
                 AssertChain(form, "GearBox1", "Mass1", "BallScrew1");
-                Click(LoadsNode(form), "New load", "GearBox");
+                Click(Node(form, "Loads"), "New load", "GearBox");
                 AssertChain(form, "GearBox1", "Mass1", "BallScrew1", "GearBox2");
 
                 ((GenericStaticComponent)form.Loads[0]).Name = "MainGear";

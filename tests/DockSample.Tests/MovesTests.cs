@@ -3,29 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static DockSample.Tests.NavigatorMenu;
 
 namespace DockSample.Tests
 {
     public class MovesTests
     {
-        private static TreeNode Node(MainForm form, string name)
-        {
-            return form.Navigator.FindNode(form.Navigator.treeView_Navigator.Nodes[0], name);
-        }
-
-        private static void Click(TreeNode node, params string[] path)
-        {
-            node.TreeView.SelectedNode = node;
-            ToolStripItemCollection items = node.ContextMenuStrip.Items;
-            ToolStripMenuItem item = null;
-            foreach (string text in path)
-            {
-                item = items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
-                items = item.DropDownItems;
-            }
-            item.PerformClick();
-        }
-
         [Fact]
         public void PreDefinedMoveShowsTheChainTotalsAndFollowsItsProfile()
         {

@@ -2,25 +2,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static DockSample.Tests.NavigatorMenu;
 
 namespace DockSample.Tests
 {
     public class ProjectFileTests
     {
-        private static void Click(MainForm form, string node, params string[] path)
-        {
-            TreeNode treeNode = form.Navigator.FindNode(form.Navigator.treeView_Navigator.Nodes[0], node);
-            treeNode.TreeView.SelectedNode = treeNode;
-            ToolStripItemCollection items = treeNode.ContextMenuStrip.Items;
-            ToolStripMenuItem item = null;
-            foreach (string text in path)
-            {
-                item = items.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
-                items = item.DropDownItems;
-            }
-            item.PerformClick();
-        }
-
         [Fact]
         public void SavedProjectOpensIntoAFreshMainForm()
         {
@@ -30,14 +17,14 @@ namespace DockSample.Tests
                 form.Show();
                 form.ApplicationData.AppName = "Lift";
                 form.ApplicationData.Customer = "ACME";
-                Click(form, "Loads", "New load", "GearBox");
-                Click(form, "Loads", "New load", "BallScrew");
-                Click(form, "Loads", "New load", "Mass");
+                Click(Node(form, "Loads"), "New load", "GearBox");
+                Click(Node(form, "Loads"), "New load", "BallScrew");
+                Click(Node(form, "Loads"), "New load", "Mass");
                 ((GearBox)form.Loads[0]).Gearing = 5;
                 ((BallScrew)form.Loads[1]).MovePerRev = 0.01;
                 ((LoadMass)form.Loads[2]).Mass = 10;
-                Click(form, "Moves", "New move", "PreDefined");
-                Click(form, "Moves", "New move", "UserDefined");
+                Click(Node(form, "Moves"), "New move", "PreDefined");
+                Click(Node(form, "Moves"), "New move", "UserDefined");
                 form.Moves.MovesList[0].Time = 1;
                 form.Moves.MovesList[0].Distance = 0.5;
                 form.Moves.MovesList[1].LoadResultsList[2].Active = false;
@@ -84,7 +71,7 @@ namespace DockSample.Tests
             using (MainForm form = new MainForm())
             {
                 form.Show();
-                Click(form, "Loads", "New load", "GearBox");
+                Click(Node(form, "Loads"), "New load", "GearBox");
 
                 Assert.ThrowsAny<System.Exception>(() => form.OpenProject(file));
                 Assert.Equal("GearBox1", form.Loads.Single().Value.Name);
