@@ -92,11 +92,6 @@ namespace DockSample
             get { return _navigator; }
         }
 
-        public FrmGraph Graph
-        {
-            get { return _graph; }
-        }
-
         /// <summary>
         /// The load chain, keyed 0..n-1; the first is nearest the motor.
         /// </summary>
