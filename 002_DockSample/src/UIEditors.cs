@@ -100,7 +100,7 @@ namespace DockSample
             string text = UIValueDialog.Edit(context, provider, value as string ?? "");
             if (string.IsNullOrWhiteSpace(text))
                 return value;
-            return text.Trim();
+            return text;
         }
     }
 
