@@ -5,7 +5,8 @@ namespace DockSample
 {
     /// <summary>
     /// Ball screw: a rotating screw whose mass and inertia come from BallScrewGeometry, moving its
-    /// nut MovePerRev per revolution. The named constructor wires recalculation on geometry changes.
+    /// nut MovePerRev per revolution. Both constructors and the geometry setter wire recalculation
+    /// on geometry changes.
     /// </summary>
     public class BallScrew : GenericLoadComponent, ILoad
     {
@@ -20,7 +21,11 @@ namespace DockSample
         /// <summary>
         /// Generic constructor.
         /// </summary>
-        public BallScrew() { }
+        public BallScrew()
+        {
+            _ballScrewGeometry.PropertyChanged
+                += new PropertyChangedEventHandler(_geometry_PropertyChanged);
+        }
         /// <summary>
         /// Constructor for the class with name.
         /// </summary>
@@ -117,7 +122,11 @@ namespace DockSample
             {
                 if (value != _ballScrewGeometry)
                 {
+                    _ballScrewGeometry.PropertyChanged
+                        -= new PropertyChangedEventHandler(_geometry_PropertyChanged);
                     _ballScrewGeometry = value;
+                    _ballScrewGeometry.PropertyChanged
+                        += new PropertyChangedEventHandler(_geometry_PropertyChanged);
                     OnPropertyChanged("BallScrewGeometry");
                 }
             }

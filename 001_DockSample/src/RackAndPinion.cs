@@ -4,8 +4,8 @@ using System.ComponentModel;
 namespace DockSample
 {
     /// <summary>
-    /// Load with a single rotating body whose mass and inertia come from RackAndPinionGeometry. The
-    /// named constructor wires recalculation on geometry changes.
+    /// Load with a single rotating body whose mass and inertia come from RackAndPinionGeometry. Both
+    /// constructors and the geometry setter wire recalculation on geometry changes.
     /// </summary>
     public class RackAndPinion : GenericLoadComponent, ILoad
     {
@@ -21,15 +21,17 @@ namespace DockSample
         /// <summary>
         /// Generic constructor. 
         /// </summary>
-        public RackAndPinion() { }
+        public RackAndPinion()
+        {
+            _rackAndPinionGeometry.PropertyChanged
+                += new PropertyChangedEventHandler(_geometry_PropertyChanged);
+        }
         /// <summary>
         /// Constructor for the class with name.
         /// </summary>
         /// <param name="name">Name of component.</param>
         public RackAndPinion( string name ) 
         {
-            // Only this constructor subscribes to geometry changes. An instance made with the
-            // parameterless constructor never recalculates inertia from geometry.
             _name = name;
             _mainType = MainType.RackAndPinion;
             _brand = "Undefined";
@@ -156,11 +158,15 @@ namespace DockSample
         {
             set
             {
-                // Swapping in a new Geometry does not move the change subscription. Edits to the
-                // new object do not trigger CalcInertia.
+                // The change subscription moves to the new Geometry, so its edits trigger
+                // CalcInertia and the old object's no longer do.
                 if (value != _rackAndPinionGeometry)
                 {
+                    _rackAndPinionGeometry.PropertyChanged
+                        -= new PropertyChangedEventHandler(_geometry_PropertyChanged);
                     _rackAndPinionGeometry = value;
+                    _rackAndPinionGeometry.PropertyChanged
+                        += new PropertyChangedEventHandler(_geometry_PropertyChanged);
                     OnPropertyChanged("RackAndPinionGeometry");
                 }
             }

@@ -27,15 +27,19 @@ namespace DockSample
         /// <summary>
         /// Generic constructor. 
         /// </summary>
-        public ToothedBelt() { }
+        public ToothedBelt()
+        {
+            _driveWheelGeometry.PropertyChanged
+                += new PropertyChangedEventHandler(_driveWheelGeometry_PropertyChanged);
+            _loadWheelGeometry.PropertyChanged
+                += new PropertyChangedEventHandler(_loadWheelGeometry_PropertyChanged);
+        }
         /// <summary>
         /// Constructor for the class with name.
         /// </summary>
         /// <param name="name">Name of component.</param>
         public ToothedBelt(string name) 
         {
-            // Only this constructor subscribes to both wheel geometries. The parameterless
-            // constructor leaves recalculation unwired.
             _name = name;
             _mainType = MainType.ToothedBelt;
             _brand = "Undefined";
@@ -323,11 +327,14 @@ namespace DockSample
         {
             set 
             {
-                // Replacing the wheel geometry leaves the handler on the old object, so edits to
-                // the new one do not recalculate.
+                // The handler moves to the new wheel geometry, so its edits recalculate.
                 if (value != _driveWheelGeometry) 
                 {
+                    _driveWheelGeometry.PropertyChanged
+                        -= new PropertyChangedEventHandler(_driveWheelGeometry_PropertyChanged);
                     _driveWheelGeometry = value;
+                    _driveWheelGeometry.PropertyChanged
+                        += new PropertyChangedEventHandler(_driveWheelGeometry_PropertyChanged);
                     OnPropertyChanged("DriveWheelGeometry");
                 }
             }
@@ -353,10 +360,14 @@ namespace DockSample
         {
             set 
             {
-                // Same as for the drive wheel: the new Geometry is not subscribed.
+                // Same as for the drive wheel: the handler moves to the new Geometry.
                 if (value != _loadWheelGeometry) 
                 {
+                    _loadWheelGeometry.PropertyChanged
+                        -= new PropertyChangedEventHandler(_loadWheelGeometry_PropertyChanged);
                     _loadWheelGeometry = value;
+                    _loadWheelGeometry.PropertyChanged
+                        += new PropertyChangedEventHandler(_loadWheelGeometry_PropertyChanged);
                     OnPropertyChanged("LoadWheelGeometry");
                 }
             }
@@ -446,11 +457,11 @@ namespace DockSample
 
 
             // Both wheel inertias use the hollow-cylinder formula m × (ro² + ri²) / 2, with mm
-            // converted to m. Their sum is divided by 10000 before being assigned. Unlike
-            // RackAndPinion, PartMass is stored without rounding.
+            // converted to m. Their sum in kg·m² is assigned. Unlike RackAndPinion, PartMass is
+            // stored without rounding.
             this.Inertia =
                 (DriveWheelGeometry.PartInertia
-                + LoadWheelGeometry.PartInertia) / 10000;
+                + LoadWheelGeometry.PartInertia);
 
             // Raised after both wheels and Inertia are updated, so one grid refresh covers every
             // value.

@@ -11,6 +11,7 @@ namespace DockSample
         public event EventHandler<RefreshPropertyGridEventArgs> RefreshPropertyGridEvent;
         public Coupling()
         {
+            _couplingGeometry.PropertyChanged += _geometry_PropertyChanged;
         }
 
         public Coupling(string name)
@@ -21,8 +22,6 @@ namespace DockSample
             _inpType                        = MechInterface.SmoothHollow;
             _outType                        = MechInterface.SmoothHollow;
             _eff                            = 100;
-            // Only the geometry instance created here is subscribed; a geometry assigned later
-            // through CouplingGeometry is not hooked up to this handler.
             _couplingGeometry.PropertyChanged += _geometry_PropertyChanged;
         }
 
@@ -95,7 +94,10 @@ namespace DockSample
             {
                 if (value != _couplingGeometry)
                 {
+                    // The handler moves to the new geometry, so its edits recalculate.
+                    _couplingGeometry.PropertyChanged -= _geometry_PropertyChanged;
                     _couplingGeometry       = value;
+                    _couplingGeometry.PropertyChanged += _geometry_PropertyChanged;
                     OnPropertyChanged("CouplingGeometry");
                 }
             }

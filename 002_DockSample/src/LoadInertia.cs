@@ -23,7 +23,7 @@ namespace DockSample {
 
         [System.ComponentModel.Category("Main"),
         System.ComponentModel.ReadOnly(false),
-        System.ComponentModel.Description("Total inertia (kgm2 x 10-4)."),
+        System.ComponentModel.Description("Total inertia (kgm2)."),
         System.ComponentModel.Editor(typeof(UIInertiaEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public double Inertia {
             get { return _inertia; }
@@ -45,8 +45,11 @@ namespace DockSample {
             get { return _inertiaGeometry; }
             set {
                 // Reference comparison: a distinct but equal Geometry still counts as a change.
+                // The handler moves to the new geometry, so its edits recalculate.
                 if ((object)value != (object)_inertiaGeometry) {
+                    _inertiaGeometry.PropertyChanged -= _inertiaGeometry_PropertyChanged;
                     _inertiaGeometry = value;
+                    _inertiaGeometry.PropertyChanged += _inertiaGeometry_PropertyChanged;
                     OnPropertyChanged("InertiaGeometry");
                 }
             }
@@ -84,7 +87,7 @@ namespace DockSample {
             // = 0.613 kg and J = 7.66e-4 kgm2.
             double J = m * (radiusO + radiusI) * 0.5;  // [kgm2]
             InertiaGeometry.PartInertia = J;
-            Inertia = InertiaGeometry.PartInertia;  // [kgm2 * 10-4]
+            Inertia = InertiaGeometry.PartInertia;  // [kgm2]
 
             RaiseRefreshPropertyGridEvent();
         }

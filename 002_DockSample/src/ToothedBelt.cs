@@ -28,6 +28,8 @@ namespace DockSample
         // Parameterless constructor needed for serialization.
         public ToothedBelt()
         {
+            _driveWheelGeometry.PropertyChanged += new PropertyChangedEventHandler(_driveWheelGeometry_PropertyChanged);
+            _loadWheelGeometry.PropertyChanged += new PropertyChangedEventHandler(_loadWheelGeometry_PropertyChanged);
         }
 
 
@@ -36,8 +38,6 @@ namespace DockSample
             _name = name;
             _mainType = MainType.ToothedBelt;
             _brand = "Undefined";
-            // The geometry change handlers are attached only here, so only instances built through
-            // this constructor recalculate inertia when a wheel's size or material changes.
             _driveWheelGeometry.PropertyChanged += new PropertyChangedEventHandler(_driveWheelGeometry_PropertyChanged);
             _loadWheelGeometry.PropertyChanged += new PropertyChangedEventHandler(_loadWheelGeometry_PropertyChanged);
         }
@@ -127,7 +127,7 @@ namespace DockSample
         public Geometry DriveWheelGeometry
         {
             get { return _driveWheelGeometry; }
-            set { if (value != _driveWheelGeometry) { _driveWheelGeometry = value; OnPropertyChanged("DriveWheelGeometry"); } }
+            set { if (value != _driveWheelGeometry) { _driveWheelGeometry.PropertyChanged -= _driveWheelGeometry_PropertyChanged; _driveWheelGeometry = value; _driveWheelGeometry.PropertyChanged += _driveWheelGeometry_PropertyChanged; OnPropertyChanged("DriveWheelGeometry"); } }
         }
 
         [Category("Main"), ReadOnly(false)]
@@ -136,7 +136,7 @@ namespace DockSample
         public Geometry LoadWheelGeometry
         {
             get { return _loadWheelGeometry; }
-            set { if (value != _loadWheelGeometry) { _loadWheelGeometry = value; OnPropertyChanged("LoadWheelGeometry"); } }
+            set { if (value != _loadWheelGeometry) { _loadWheelGeometry.PropertyChanged -= _loadWheelGeometry_PropertyChanged; _loadWheelGeometry = value; _loadWheelGeometry.PropertyChanged += _loadWheelGeometry_PropertyChanged; OnPropertyChanged("LoadWheelGeometry"); } }
         }
 
         void CalcInertiaAndGearing()
@@ -195,7 +195,7 @@ namespace DockSample
             LoadWheelGeometry.PartInertia = LoadWheelGeometry.PartMass * (Math.Pow(LoadWheelGeometry.OuterDiameter / 2000.0, 2) + Math.Pow(LoadWheelGeometry.InnerDiameter / 2000.0, 2)) * 0.5;
 
             // Sum part MoI to generic inertia property:
-            Inertia = (DriveWheelGeometry.PartInertia + LoadWheelGeometry.PartInertia) / 10000.0;
+            Inertia = DriveWheelGeometry.PartInertia + LoadWheelGeometry.PartInertia;
 
             // Mass and inertia were written straight into the geometry objects, so the settings
             // view is asked to refresh and show them.

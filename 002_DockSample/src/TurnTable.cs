@@ -20,11 +20,11 @@ namespace DockSample
         private Geometry _turnTableGeometry = new Geometry();
 
         /// <summary>
-        /// Leaves the name, type and brand unset and wires no geometry handler, so geometry edits
-        /// never recalculate inertia.
+        /// Leaves the name, type and brand unset.
         /// </summary>
         public TurnTable()
         {
+            _turnTableGeometry.PropertyChanged += _geometry_PropertyChanged;
         }
 
         public TurnTable(string name)
@@ -33,8 +33,6 @@ namespace DockSample
             _mainType = MainType.TurnTable;
             _brand = "Undefined";
 
-            // Only this constructor subscribes, so replacing TurnTableGeometry later leaves the
-            // new object without this handler.
             _turnTableGeometry.PropertyChanged += _geometry_PropertyChanged;
         }
 
@@ -101,10 +99,12 @@ namespace DockSample
             set
             {
                 // Reference comparison, so assigning the same Geometry instance raises no
-                // notification.
+                // notification. The handler moves to the new geometry.
                 if (value != _turnTableGeometry)
                 {
+                    _turnTableGeometry.PropertyChanged -= _geometry_PropertyChanged;
                     _turnTableGeometry = value;
+                    _turnTableGeometry.PropertyChanged += _geometry_PropertyChanged;
                     OnPropertyChanged("TurnTableGeometry");
                 }
             }

@@ -84,5 +84,58 @@ namespace DockSample.Tests
             Assert.Equal(7.66e-4, coupling.Inertia, 6);
             Assert.True(refreshes > 0);
         }
+
+        /// <summary>
+        /// A steel disc of 100 mm with the given height in mm: 7.6576e-4 kg·m² per 10 mm.
+        /// </summary>
+        private static void SizeAsDisc(Geometry geometry, double height)
+        {
+            geometry.ManualInertiaCalc = true;
+            geometry.CylinderHeight = height;
+            geometry.OuterDiameter = 100;
+        }
+
+        [Fact]
+        public void AssignedAndParameterlessGeometriesRecalculateTheInertiaInKgm2()
+        {
+            const double disc = 7.6576e-4;
+            Coupling coupling = new Coupling();
+            SizeAsDisc(coupling.CouplingGeometry, 10);
+            Assert.Equal(disc, coupling.Inertia, 6);
+            coupling.CouplingGeometry = new Geometry();
+            SizeAsDisc(coupling.CouplingGeometry, 20);
+            Assert.Equal(2 * disc, coupling.Inertia, 6);
+
+            ToothedBelt toothedBelt = new ToothedBelt();
+            SizeAsDisc(toothedBelt.DriveWheelGeometry, 10);
+            Assert.Equal(disc, toothedBelt.Inertia, 6);
+            toothedBelt.LoadWheelGeometry = new Geometry();
+            SizeAsDisc(toothedBelt.LoadWheelGeometry, 10);
+            Assert.Equal(2 * disc, toothedBelt.Inertia, 6);
+            toothedBelt.DriveWheelGeometry = new Geometry();
+            SizeAsDisc(toothedBelt.DriveWheelGeometry, 20);
+            Assert.Equal(3 * disc, toothedBelt.Inertia, 6);
+
+            RackAndPinion rackAndPinion = new RackAndPinion("RackAndPinion1");
+            rackAndPinion.RackAndPinionGeometry = new Geometry();
+            SizeAsDisc(rackAndPinion.RackAndPinionGeometry, 10);
+            Assert.Equal(disc, rackAndPinion.Inertia, 6);
+
+            BallScrew ballScrew = new BallScrew("BallScrew1");
+            ballScrew.BallScrewGeometry = new Geometry();
+            SizeAsDisc(ballScrew.BallScrewGeometry, 10);
+            Assert.Equal(disc, ballScrew.Inertia, 6);
+
+            TurnTable turnTable = new TurnTable("TurnTable1");
+            turnTable.TurnTableGeometry = new Geometry();
+            SizeAsDisc(turnTable.TurnTableGeometry, 10);
+            Assert.Equal(disc, turnTable.Inertia, 6);
+
+            LoadInertia loadInertia = new LoadInertia("Inertia1");
+            loadInertia.InertiaGeometry = new Geometry();
+            SizeAsDisc(loadInertia.InertiaGeometry, 10);
+            Assert.Equal(disc, loadInertia.Inertia, 6);
+            Assert.Equal("Total inertia (kgm2).", TypeDescriptor.GetProperties(loadInertia)["Inertia"].Description);
+        }
     }
 }
