@@ -52,7 +52,8 @@ namespace DockSample
         public void SetOrResetReadOnlyAttributes(ILoad iLoad)
         {
             // The load's AutoSelect flag decides the base state. An auto-selected load gets every
-            // row locked and a manual one every row unlocked, before the fixed exceptions below.
+            // row with its own ReadOnly locked and a manual one every such row unlocked, before the
+            // fixed exceptions below.
             bool selected = iLoad.AutoSelect;
             PropertyDescriptor props;
             ReadOnlyAttribute attr;
@@ -62,6 +63,9 @@ namespace DockSample
             foreach (PropertyDescriptor rof in TypeDescriptor.GetProperties(iLoad))
             {
                 attr = (ReadOnlyAttribute)rof.Attributes[typeof(ReadOnlyAttribute)];
+                // A property without its own ReadOnly gets the shared default instance, which
+                // every such property of every type uses; it is left alone.
+                if (attr == ReadOnlyAttribute.Default) continue;
                 fi = ReadOnlyFlag.Field(attr);
                 fi.SetValue(attr, selected);
             }

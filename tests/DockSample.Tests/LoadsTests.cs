@@ -137,5 +137,26 @@ namespace DockSample.Tests
             Assert.Equal(disc, loadInertia.Inertia, 6);
             Assert.Equal("Total inertia (kgm2).", TypeDescriptor.GetProperties(loadInertia)["Inertia"].Description);
         }
+
+        [Fact]
+        public void AutoSelectedLoadLeavesRowsWithoutTheirOwnReadOnlyAlone()
+        {
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Click(Node(form, "Loads"), "New load", "RackAndPinion");
+                GenericLoadComponent load = (GenericLoadComponent)form.Loads[0];
+                try
+                {
+                    load.AutoSelect = true;
+                    Assert.True(TypeDescriptor.GetProperties(load)["Brand"].IsReadOnly);
+                    Assert.False(TypeDescriptor.GetProperties(typeof(Move))["Time"].IsReadOnly);
+                }
+                finally
+                {
+                    load.AutoSelect = false;
+                }
+            }
+        }
     }
 }
