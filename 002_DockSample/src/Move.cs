@@ -261,7 +261,7 @@ namespace DockSample
             {
                 ILoad load = loadPair.Value;
                 int loadKey = loadPair.Key;
-                LoadResult newLoadResult = new LoadResult();
+                LoadResult newLoadResult = new LoadResult(load.Name, load.MainType, load.AutoSelect);
                 
                 // control if active, activate newload if needed
                 foreach (KeyValuePair<int, LoadResult> oldLoadResultPair in oldLoadResultsList)
@@ -523,8 +523,9 @@ namespace DockSample
         public void CalcLoadResults(SortedList<int, ILoad> iLoads)
         {           
             // selectedLoads is indexed by the position of the old results, not by their key, so it
-            // lines up with iLoads only while both lists keep the same order and count.
-            bool[] selectedLoads = new bool[iLoads.Count];
+            // lines up with iLoads only while both lists keep the same order and count. It is long
+            // enough for both lists, so old results past the end of iLoads are read but unused.
+            bool[] selectedLoads = new bool[Math.Max(iLoads.Count, LoadResultsList.Count)];
             int j = 0;
 
             foreach (KeyValuePair<int, LoadResult> loadResultPair in LoadResultsList)

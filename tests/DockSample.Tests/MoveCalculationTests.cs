@@ -103,5 +103,23 @@ namespace DockSample.Tests
             Assert.Equal(0, move.TotalLoadResults.Inertia, 15);
             Assert.Equal(0, move.TotalLoadResults.RmsTrqED, 15);
         }
+
+        [Fact]
+        public void ActiveFlagsOutliveRepeatedUpdatesAndAShorterChain()
+        {
+            LoadMass mass;
+            SortedList<int, ILoad> loads = Chain(out mass);
+            Move move = PreDefinedMove(Profile.Symmetric, 3, 1.0, 0.5);
+            move.ActivateLoadResults(loads);
+
+            move.UpdateLoadResults(loads);
+            move.UpdateLoadResults(loads);
+            Assert.True(move.LoadResultsList[2].Active);
+
+            loads.RemoveAt(2);
+            move.CalcMoveResults();
+            move.CalcLoadResults(loads);
+            Assert.Equal(2, move.LoadResultsList.Count);
+        }
     }
 }
