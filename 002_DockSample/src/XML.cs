@@ -657,6 +657,12 @@ namespace DockSample
                             case "ToothedBelt":
                                 mainType = MainType.ToothedBelt;
                                 break;
+                            case "TurnTable":
+                                mainType = MainType.TurnTable;
+                                break;
+                            case "RackAndPinion":
+                                mainType = MainType.RackAndPinion;
+                                break;
                             case "GearBox":
                                 mainType = MainType.GearBox;
                                 break;
@@ -668,6 +674,12 @@ namespace DockSample
                                 break;
                             case "Mass":
                                 mainType = MainType.Mass;
+                                break;
+                            case "Force":
+                                mainType = MainType.Force;
+                                break;
+                            case "Torque":
+                                mainType = MainType.Torque;
                                 break;
                         }
                         LoadResult loadResult = new LoadResult(loadName, mainType, autoSelect);

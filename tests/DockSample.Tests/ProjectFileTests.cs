@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -60,6 +61,26 @@ namespace DockSample.Tests
                 Assert.Empty(form.Navigator.FindNode(root, "Loads").Nodes);
                 Assert.Empty(form.Navigator.FindNode(root, "Moves").Nodes);
                 Assert.Equal(5, form.Navigator.FindNode(root, "ApplicationData").Nodes.Count);
+            }
+        }
+
+        [Fact]
+        public void ActiveLoadsKeepTheirTypeInTheFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "DockSampleActiveLoads.xml");
+            string[] types = { "TurnTable", "RackAndPinion", "Force", "Torque" };
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                foreach (string type in types)
+                    Click(Node(form, "Loads"), "New load", type);
+                Click(Node(form, "Moves"), "New move", "PreDefined");
+                form.SaveProject(file);
+
+                Moves moves = new Moves();
+                using (FileStream stream = File.OpenRead(file))
+                    new XML().LoadFromXml(stream, new ApplicationData(), moves, new SortedList<int, ILoad>(), new Motor(), form.Accessories);
+                Assert.Equal(types, moves.MovesList[0].LoadResultsList.Values.Select(r => r.MainType.ToString()));
             }
         }
 
