@@ -11,6 +11,8 @@ namespace DockSample
     public class FrmGraph : ToolWindow
     {
         private int _magnify;
+        // One label font for every redraw of the torque-per-component graph.
+        private readonly Font labelFont = new Font("Times New Roman", 8.0f);
 
         private System.Windows.Forms.ImageList imageList;
         private System.Windows.Forms.DataVisualization.Charting.Chart chartJerkAndAcc;
@@ -183,9 +185,9 @@ namespace DockSample
                 TrqSeries.Points.AddXY(elementsList[i].Time, elementsList[i].Torque);
                 RgnSeries.Points.AddXY(elementsList[i].Time, elementsList[i].RegenerativePower);
                 if (elementsList[i].Torque > torqueMax) torqueMax = elementsList[i].Torque;
-                if (torqueMax > elementsList[i].MotorTorqueLimit) maxOverLimit = true;
+                if (elementsList[i].Torque > elementsList[i].MotorTorqueLimit) maxOverLimit = true;
                 if (elementsList[i].Torque < torqueMin) torqueMin = elementsList[i].Torque;
-                if (Math.Abs(torqueMin) > elementsList[i].MotorTorqueLimit) minOverLimit = true;
+                if (-elementsList[i].Torque > elementsList[i].MotorTorqueLimit) minOverLimit = true;
             }
 
             // Remove all stripes
@@ -273,7 +275,6 @@ namespace DockSample
                 chartTorquePerComponent.Series["TorquePerComponent"]["PieLabelStyle"] = "Outside";
                 // Set labels style
                 chartTorquePerComponent.Series["TorquePerComponent"].Label = "#VALX #PERCENT{P1}";
-                var labelFont = new Font("Times New Roman", 8.0f);
                 chartTorquePerComponent.Series["TorquePerComponent"].Font = labelFont;
 
                 List<String> nameList = new List<string>();

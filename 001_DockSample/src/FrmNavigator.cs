@@ -336,9 +336,9 @@ namespace DockSample
             nodeNames.Add("FinalSpeed");
             nodeTexts.Add("FinalSpeed: " + sector.FinalSpeed.ToString() + " m/s");
             nodeNames.Add("PercentSineVel");
-            nodeTexts.Add("PercentSineVel: " + sector.PercentSineVel.ToString() + " m/s");
+            nodeTexts.Add("PercentSineVel: " + sector.PercentSineVel.ToString() + " %");
             nodeNames.Add("PercentSineAcc");
-            nodeTexts.Add("PercentSineAcc: " + sector.PercentSineAcc.ToString() + " m/s");
+            nodeTexts.Add("PercentSineAcc: " + sector.PercentSineAcc.ToString() + " %");
             nodeNames.Add("AverageSpeed");
             nodeTexts.Add("AverageSpeed: " + sector.AverageSpeed.ToString() + " m/s");
             nodeNames.Add("PeakAcc");

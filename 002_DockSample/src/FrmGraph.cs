@@ -9,6 +9,8 @@ namespace DockSample
     public partial class FrmGraph : ToolWindow
     {
         private int _magnify;
+        // One label font for every redraw of the torque-per-component graph.
+        private readonly System.Drawing.Font _labelFont = new System.Drawing.Font("Times New Roman", 8);
         /// <summary>
         /// The value is clamped to the range 2 to 40. Setting the current value again is ignored.
         /// Until the first assignment the backing field stays 0, below the range.
@@ -311,15 +313,15 @@ namespace DockSample
                 seriesRegenPwr.Points.AddXY(elementsList[i].Time, elementsList[i].RegenerativePower);
                 if (elementsList[i].Torque > maxY)
                     maxY = elementsList[i].Torque;
-                // maxY is a running peak. Once the peak so far exceeds the limit at any later
-                // sample, the flag stays set. Only sampled elements (every step-th) are checked.
-                if (maxY > elementsList[i].MotorTorqueLimit)
+                // Each sample's torque is checked against that sample's limit; once one exceeds
+                // it, the flag stays set. Only sampled elements (every step-th) are checked.
+                if (elementsList[i].Torque > elementsList[i].MotorTorqueLimit)
                     overSpd = true;
                 if (elementsList[i].Torque < minY)
                     minY = elementsList[i].Torque;
                 // This mirrors the check above for negative torque, comparing the magnitude of the
-                // lowest torque so far with the limit.
-                if (Math.Abs(minY) > elementsList[i].MotorTorqueLimit)
+                // sample's torque with its limit.
+                if (-elementsList[i].Torque > elementsList[i].MotorTorqueLimit)
                     overSpdInverted = true;
             }
 
@@ -438,7 +440,7 @@ namespace DockSample
                     // #VALX shows the slice name and #PERCENT{P1} shows its share with one
                     // decimal.
                     chartTorquePerComponent.Series["TorquePerComponent"].Label = "#VALX #PERCENT{P1}";
-                    chartTorquePerComponent.Series["TorquePerComponent"].Font = new System.Drawing.Font("Times New Roman", 8);
+                    chartTorquePerComponent.Series["TorquePerComponent"].Font = _labelFont;
 
                     // divide the graph to component elements: first "Motor", then the "Loads"
                     // go through all list
