@@ -17,11 +17,11 @@ namespace DockSample
     /// </summary>
     public class AddInsertLoadEventArgs : EventArgs
     {
-        private string _nodenName;
+        private string _nodeName;
         private MainType _mainType;
         public AddInsertLoadEventArgs(string nodeName, MainType mainType)
         {
-            _nodenName = nodeName;
+            _nodeName = nodeName;
             _mainType = mainType;
         }
         /// <summary>
@@ -30,8 +30,8 @@ namespace DockSample
         /// </summary>
         public string NodeName
         {
-            get { return _nodenName; }
-            set { _nodenName = value; }
+            get { return _nodeName; }
+            set { _nodeName = value; }
         }
         public MainType MainType
         {
