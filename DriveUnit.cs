@@ -22,10 +22,9 @@ namespace DockSample {
 
         public BrakeResistor IntBrkRes { get => _intBrkRes;
             set {
-                // Compares as object references, so any overloaded equality on BrakeResistor is
-                // bypassed; assigning a different instance with equal contents still raises a
-                // change, and reassigning the same instance raises none.
-                if ((object)value != (object)_intBrkRes) {
+                // Compares references: assigning a different instance with equal contents still
+                // raises a change, and reassigning the same instance raises none.
+                if (value != _intBrkRes) {
                     _intBrkRes = value;
                     // Raised only after the field is updated, so listeners reading IntBrkRes see
                     // the new value.

@@ -46,7 +46,7 @@ namespace DockSample {
             set {
                 // Reference comparison: a distinct but equal Geometry still counts as a change.
                 // The handler moves to the new geometry, so its edits recalculate.
-                if ((object)value != (object)_inertiaGeometry) {
+                if (value != _inertiaGeometry) {
                     _inertiaGeometry.PropertyChanged -= _inertiaGeometry_PropertyChanged;
                     _inertiaGeometry = value;
                     _inertiaGeometry.PropertyChanged += _inertiaGeometry_PropertyChanged;

@@ -161,7 +161,7 @@ namespace DockSample
                 _torqueMargin                = value;
             }
         }
-        private static int _torqueMargin                 = (int)15;
+        private static int _torqueMargin                 = 15;
 
         [Description("Highest allowed lifting torque at standstill " +
                      "(for vertical applications) in 0 - 100 percent " +
@@ -184,7 +184,7 @@ namespace DockSample
                 _allowedLiftTorque          = value;
             }
         }
-        private static int _allowedLiftTorque           = (int)70;
+        private static int _allowedLiftTorque           = 70;
 
         [Description("Smallest allowed inertia ratio margin in 0 - 100 percent " +
                      "when auto selecting a motor."), 
@@ -206,7 +206,7 @@ namespace DockSample
                 _inertiaMargin                = value;
             }
         }
-        private static int _inertiaMargin                 = (int)0;
+        private static int _inertiaMargin                 = 0;
 
         #endregion
 
