@@ -200,7 +200,6 @@ namespace DockSample
         /// </summary>
         public void AddApplicationDataNode(ApplicationData applicationData)
         {
-            TreeNode appDriveNode = new TreeNode();
             List<string> nodeNames = new List<string>();
             List<string> nodeTexts = new List<string>();
             //ApplicationData
@@ -221,7 +220,7 @@ namespace DockSample
             nodeNames.Add("YourRef");
             if (applicationData.YourRef != null) nodeTexts.Add("YourRef: " + applicationData.YourRef);
             else nodeTexts.Add("YourRef: ");
-            appDriveNode = FindNode(treeView_Navigator.Nodes[0], "ApplicationData");
+            TreeNode appDriveNode = FindNode(treeView_Navigator.Nodes[0], "ApplicationData");
             AddTreeNodes(appDriveNode, nodeNames, nodeTexts);
             // Every call appends another five children under "ApplicationData" without removing
             // the earlier ones.
@@ -234,9 +233,7 @@ namespace DockSample
         /// </summary>
         public void AddLoadNode(int index, ILoad load, string node)
         {
-            TreeNode appDriveNode = new TreeNode();
-            
-            appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Loads");
+            TreeNode appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Loads");
             
             TreeNode loadNode = new TreeNode(node);
             loadNode.Name = node;
@@ -251,9 +248,7 @@ namespace DockSample
 
         public void AddMoveNode(int index, Move move, string node)
         {
-            TreeNode appDriveNode = new TreeNode();
-            
-            appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Moves");
+            TreeNode appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Moves");
             
             TreeNode moveNode = new TreeNode(node);
             moveNode.Name = node;
@@ -306,9 +301,7 @@ namespace DockSample
 
         public void AddSectorNode(Sector sector, string parentNode, string node, int position)
         {
-            TreeNode appDriveNode = new TreeNode();
-
-            appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Moves");
+            TreeNode appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Moves");
             appDriveNode = FindNode(appDriveNode, parentNode);
             appDriveNode = FindNode(appDriveNode, "Sectors");
 
@@ -356,11 +349,8 @@ namespace DockSample
 
         public void RemoveLoadNode(string node)
         {
-            TreeNode appDriveNode = new TreeNode();
-            TreeNode loadNode     = new TreeNode();
-            
-            appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Loads");
-            loadNode = FindNode(appDriveNode, node);
+            TreeNode appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Loads");
+            TreeNode loadNode = FindNode(appDriveNode, node);
             // If no node carries this name, FindNode returns null and the collection is left
             // unchanged.
             appDriveNode.Nodes.Remove(loadNode); 
@@ -368,21 +358,15 @@ namespace DockSample
 
         public void SelectLoadNode(string node)
         {
-            TreeNode appDriveNode = new TreeNode();
-            TreeNode loadNode = new TreeNode();
-
-            appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Loads");
-            loadNode = FindNode(appDriveNode, node);
+            TreeNode appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Loads");
+            TreeNode loadNode = FindNode(appDriveNode, node);
             treeView_Navigator.SelectedNode = loadNode;
         }
 
         public void RemoveMoveNode(string node)
         {
-            TreeNode appDriveNode = new TreeNode();
-            TreeNode moveNode = new TreeNode();
-
-            appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Moves");
-            moveNode = FindNode(appDriveNode, node);
+            TreeNode appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Moves");
+            TreeNode moveNode = FindNode(appDriveNode, node);
             // If no load carries this name, FindNode returns null and the collection is left
             // unchanged.
             appDriveNode.Nodes.Remove(moveNode); 
@@ -390,10 +374,7 @@ namespace DockSample
 
         public void RemoveSectorNode(string parentNode, int index)
         {
-            TreeNode appDriveNode = new TreeNode();
-            TreeNode sectorNode = new TreeNode();
-
-            appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Moves");
+            TreeNode appDriveNode = FindNode(treeView_Navigator.Nodes[0], "Moves");
             appDriveNode = FindNode(appDriveNode, parentNode);
             appDriveNode = FindNode(appDriveNode, "Sectors");
 

@@ -293,7 +293,6 @@ namespace DockSample
             foreach (KeyValuePair<int, ILoad> loadPair in iLoads)
             {
                 ILoad load = loadPair.Value;
-                int loadKey = loadPair.Key;
                 LoadResult tLoadResult = new LoadResult(load.Name, load.MainType, load.AutoSelect);
                 tLoadResult.Active = true;
                 // Add throws if a key already exists, so this expects LoadResultsList to be empty
@@ -305,8 +304,7 @@ namespace DockSample
         public void CalcMoveResults()
         {
             int i = 0;
-            SectorOffset sectorOffset = new SectorOffset();
-            sectorOffset = default(SectorOffset);
+            SectorOffset sectorOffset = default(SectorOffset);
 
             // calc main move variables
             foreach (Sector sector in SectorsList)
@@ -757,7 +755,7 @@ namespace DockSample
                     _actRow = row;
                     // Because the loop runs downwards, the totals end up holding the active entry
                     // with the lowest index, nearest the motor.
-                    TotalLoadResults.Efficiency = LoadResultsList[row].Efficiency; ;
+                    TotalLoadResults.Efficiency = LoadResultsList[row].Efficiency;
                     TotalLoadResults.Inertia = LoadResultsList[row].Inertia;
                     TotalLoadResults.IdleTorque = LoadResultsList[row].IdleTorque;
                     TotalLoadResults.LiftTorque = LoadResultsList[row].LiftTorque;
@@ -770,9 +768,7 @@ namespace DockSample
             {
                 foreach (KeyValuePair<int, LoadResult> loadResultPair in LoadResultsList)
                 {
-                    KeyValuePair<int, LoadResult> temp1 = loadResultPair;
-                    LoadResult loadResult = temp1.Value;
-                    loadResult.Name = loadResult.Name;
+                    LoadResult loadResult = loadResultPair.Value;
 
                     // The sign of the sector distance sets the direction of travel; idle torque is
                     // friction, so it is added when moving positive and subtracted when moving
@@ -837,9 +833,7 @@ namespace DockSample
                     #region Motor selection per loadResults
                     foreach (KeyValuePair<int, LoadResult> loadResultPair in LoadResultsList)
                     {
-                        KeyValuePair<int, LoadResult> temp1 = loadResultPair;
-                        LoadResult loadResult = temp1.Value;
-                        loadResult.Name = loadResult.Name;
+                        LoadResult loadResult = loadResultPair.Value;
                         if (loadResult.Active == true)
                         {
                             // A duration of zero or less becomes 1 so the RMS windows below are
@@ -912,8 +906,7 @@ namespace DockSample
             // final calc'ing
             foreach (KeyValuePair<int, LoadResult> loadResultPair in LoadResultsList)
             {
-                KeyValuePair<int, LoadResult> temp1 = loadResultPair;
-                LoadResult loadResult = temp1.Value;
+                LoadResult loadResult = loadResultPair.Value;
                 if (loadResult.Active == true)
                 {
                     // If the move was shorter than the window, no windowed value was ever taken,
