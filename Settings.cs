@@ -72,7 +72,7 @@ namespace DockSample
                 _resolution                 = value;
             }
         }
-        private static int _resolution                  = 1000;
+        private static int _resolution                  = (int)TimeBase.MilliSecond;
 
         [Description("Sample rate for calculation of load curves. " +
                 "A low sample rate may cause data loss and incorrent results. " +
