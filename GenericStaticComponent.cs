@@ -43,8 +43,8 @@ namespace DockSample
             ReadOnlyAttribute attr = (ReadOnlyAttribute)props.Attributes[typeof(ReadOnlyAttribute)];
             // ReadOnlyAttribute exposes no setter, so its private isReadOnly field is written by
             // reflection. The same pattern is used for every lock below.
-            FieldInfo sa = ReadOnlyFlag.Field(attr);
-            sa.SetValue(attr, true);
+            FieldInfo fi = ReadOnlyFlag.Field(attr);
+            fi.SetValue(attr, true);
         }
 
 		// Make sure to refresh properties when the iLoad is set because the list of components may have been changed

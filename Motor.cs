@@ -71,47 +71,47 @@ namespace DockSample
 
             //exceptions
             //make the Name not editable
-            PropertyDescriptor descriptor23 = TypeDescriptor.GetProperties(motor.GetType())["Name"];
-            ReadOnlyAttribute attribute23 = (ReadOnlyAttribute)descriptor23.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange23 = ReadOnlyFlag.Field(attribute23);
-            fieldToChange23.SetValue(attribute23, true);
+            PropertyDescriptor nameDescriptor = TypeDescriptor.GetProperties(motor.GetType())["Name"];
+            ReadOnlyAttribute nameAttribute = (ReadOnlyAttribute)nameDescriptor.Attributes[typeof(ReadOnlyAttribute)];
+            System.Reflection.FieldInfo nameField = ReadOnlyFlag.Field(nameAttribute);
+            nameField.SetValue(nameAttribute, true);
 
             //Make the autoselect editable
-            PropertyDescriptor descriptor24 = TypeDescriptor.GetProperties(motor.GetType())["AutoSelect"];
-            ReadOnlyAttribute attribute24 = (ReadOnlyAttribute)descriptor24.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange24 = ReadOnlyFlag.Field(attribute24);
-            fieldToChange24.SetValue(attribute24, false);
+            PropertyDescriptor autoSelectDescriptor = TypeDescriptor.GetProperties(motor.GetType())["AutoSelect"];
+            ReadOnlyAttribute autoSelectAttribute = (ReadOnlyAttribute)autoSelectDescriptor.Attributes[typeof(ReadOnlyAttribute)];
+            System.Reflection.FieldInfo autoSelectField = ReadOnlyFlag.Field(autoSelectAttribute);
+            autoSelectField.SetValue(autoSelectAttribute, false);
 
             //Make the Campaign Not editable            
-            PropertyDescriptor descriptor25 = TypeDescriptor.GetProperties(motor.GetType())["Campaign"];
-            ReadOnlyAttribute attribute25 = (ReadOnlyAttribute)descriptor25.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange25 = ReadOnlyFlag.Field(attribute25);
-            fieldToChange25.SetValue(attribute25, true);
+            PropertyDescriptor campaignDescriptor = TypeDescriptor.GetProperties(motor.GetType())["Campaign"];
+            ReadOnlyAttribute campaignAttribute = (ReadOnlyAttribute)campaignDescriptor.Attributes[typeof(ReadOnlyAttribute)];
+            System.Reflection.FieldInfo campaignField = ReadOnlyFlag.Field(campaignAttribute);
+            campaignField.SetValue(campaignAttribute, true);
             //Make the Sold Not editable
 
-            PropertyDescriptor descriptor32 = TypeDescriptor.GetProperties(motor.GetType())["Sold"];
-            ReadOnlyAttribute attribute32 = (ReadOnlyAttribute)descriptor32.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange32 = ReadOnlyFlag.Field(attribute32);
-            fieldToChange32.SetValue(attribute32, true);
+            PropertyDescriptor soldDescriptor = TypeDescriptor.GetProperties(motor.GetType())["Sold"];
+            ReadOnlyAttribute soldAttribute = (ReadOnlyAttribute)soldDescriptor.Attributes[typeof(ReadOnlyAttribute)];
+            System.Reflection.FieldInfo soldField = ReadOnlyFlag.Field(soldAttribute);
+            soldField.SetValue(soldAttribute, true);
 
             //Make MainType Not editable           
-            PropertyDescriptor descriptor26 = TypeDescriptor.GetProperties(motor.GetType())["MainType"];
-            ReadOnlyAttribute attribute26 = (ReadOnlyAttribute)descriptor26.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange26 = ReadOnlyFlag.Field(attribute26);
-            fieldToChange26.SetValue(attribute26, true);
+            PropertyDescriptor mainTypeDescriptor = TypeDescriptor.GetProperties(motor.GetType())["MainType"];
+            ReadOnlyAttribute mainTypeAttribute = (ReadOnlyAttribute)mainTypeDescriptor.Attributes[typeof(ReadOnlyAttribute)];
+            System.Reflection.FieldInfo mainTypeField = ReadOnlyFlag.Field(mainTypeAttribute);
+            mainTypeField.SetValue(mainTypeAttribute, true);
            
             //Make NomSpd Not editable
-            PropertyDescriptor descriptor27 = TypeDescriptor.GetProperties(motor.GetType())["NomSpd"];
-            ReadOnlyAttribute attribute27 = (ReadOnlyAttribute)descriptor27.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange27 = ReadOnlyFlag.Field(attribute27);
-            fieldToChange27.SetValue(attribute27, true);
+            PropertyDescriptor nomSpdDescriptor = TypeDescriptor.GetProperties(motor.GetType())["NomSpd"];
+            ReadOnlyAttribute nomSpdAttribute = (ReadOnlyAttribute)nomSpdDescriptor.Attributes[typeof(ReadOnlyAttribute)];
+            System.Reflection.FieldInfo nomSpdField = ReadOnlyFlag.Field(nomSpdAttribute);
+            nomSpdField.SetValue(nomSpdAttribute, true);
 
 
             //Make NomTrq Not editable
-            PropertyDescriptor descriptor28 = TypeDescriptor.GetProperties(motor.GetType())["NomTrq"];
-            ReadOnlyAttribute attribute28 = (ReadOnlyAttribute)descriptor28.Attributes[typeof(ReadOnlyAttribute)];
-            System.Reflection.FieldInfo fieldToChange28 = ReadOnlyFlag.Field(attribute28);
-            fieldToChange28.SetValue(attribute28, true);
+            PropertyDescriptor nomTrqDescriptor = TypeDescriptor.GetProperties(motor.GetType())["NomTrq"];
+            ReadOnlyAttribute nomTrqAttribute = (ReadOnlyAttribute)nomTrqDescriptor.Attributes[typeof(ReadOnlyAttribute)];
+            System.Reflection.FieldInfo nomTrqField = ReadOnlyFlag.Field(nomTrqAttribute);
+            nomTrqField.SetValue(nomTrqAttribute, true);
         
     }
 

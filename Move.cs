@@ -536,7 +536,7 @@ namespace DockSample
             LoadResultsList.Clear();
 
             //calc load(s) results
-            int _actRow = 0;
+            int actRow = 0;
             bool foundActivatedLoad = false;
             foreach (KeyValuePair<int, ILoad> loadPair in iLoads)
             {
@@ -688,19 +688,19 @@ namespace DockSample
                 // per revolution from the last active entry before it.
                 if (foundActivatedLoad)
                 {
-                    loadResult.AccInpGearing = LoadResultsList[_actRow].AccOutGearing;
+                    loadResult.AccInpGearing = LoadResultsList[actRow].AccOutGearing;
                     loadResult.AccOutGearing *= loadResult.AccInpGearing;
 
 
-                    loadResult.AccInpBacklash = LoadResultsList[_actRow].AccOutBacklash;
+                    loadResult.AccInpBacklash = LoadResultsList[actRow].AccOutBacklash;
                     // Upstream backlash is divided by this entry's gearing; for elements with no
                     // gearing set, that value comes from the LoadResult defaults.
-                    loadResult.AccOutBacklash += (LoadResultsList[_actRow].AccOutBacklash/loadResult.Gearing );
+                    loadResult.AccOutBacklash += (LoadResultsList[actRow].AccOutBacklash/loadResult.Gearing );
 
 
-                    loadResult.InpMovePerRev *= LoadResultsList[_actRow].OutMovePerRev;
+                    loadResult.InpMovePerRev *= LoadResultsList[actRow].OutMovePerRev;
                     loadResult.OutMovePerRev *= loadResult.InpMovePerRev;
-                    if (LoadResultsList[_actRow].Angle != 0) { loadResult.Angle = LoadResultsList[_actRow].Angle; }
+                    if (LoadResultsList[actRow].Angle != 0) { loadResult.Angle = LoadResultsList[actRow].Angle; }
 
                     if (iLoad.MainType == MainType.Mass)
                     {
@@ -724,7 +724,7 @@ namespace DockSample
                 if (loadResult.Active == true)
                 {
                     foundActivatedLoad = true;
-                    _actRow = loadKey;
+                    actRow = loadKey;
                     TotalLoadResults.AccInpGearing = loadResult.AccInpGearing;
                     TotalLoadResults.AccOutGearing = loadResult.AccOutGearing;
                     TotalLoadResults.AccInpBacklash = loadResult.AccInpBacklash;
@@ -734,25 +734,25 @@ namespace DockSample
                 LoadResultsList.Add(loadKey, loadResult);
             }
             // Calculate cumulative loadResults
-            _actRow = 0;
+            actRow = 0;
             for (int row = LoadResultsList.Count - 1; !(row < 0); row--)
             {
                 if (LoadResultsList[row].Active)
                 {
-                    if (_actRow > 0)
+                    if (actRow > 0)
                     {
-                        LoadResultsList[row].Efficiency *= LoadResultsList[_actRow].Efficiency;
+                        LoadResultsList[row].Efficiency *= LoadResultsList[actRow].Efficiency;
                         // Downstream inertia is reflected through this entry's gearing squared:
                         // 0.02 through a ratio of 10 adds 0.0002.
-                        LoadResultsList[row].Inertia += (LoadResultsList[_actRow].Inertia / Math.Pow(LoadResultsList[row].Gearing, 2));
+                        LoadResultsList[row].Inertia += (LoadResultsList[actRow].Inertia / Math.Pow(LoadResultsList[row].Gearing, 2));
                         // Downstream torques are divided by gearing and by the efficiency already
                         // multiplied along the chain, so losses add up towards the motor.
-                        LoadResultsList[row].IdleTorque += (LoadResultsList[_actRow].IdleTorque) / LoadResultsList[row].Gearing / LoadResultsList[row].Efficiency;
-                        LoadResultsList[row].LiftTorque += (LoadResultsList[_actRow].LiftTorque) / LoadResultsList[row].Gearing / LoadResultsList[row].Efficiency;
-                        LoadResultsList[row].ThrustTorque += (LoadResultsList[_actRow].ThrustTorque) / LoadResultsList[row].Gearing / LoadResultsList[row].Efficiency;
+                        LoadResultsList[row].IdleTorque += (LoadResultsList[actRow].IdleTorque) / LoadResultsList[row].Gearing / LoadResultsList[row].Efficiency;
+                        LoadResultsList[row].LiftTorque += (LoadResultsList[actRow].LiftTorque) / LoadResultsList[row].Gearing / LoadResultsList[row].Efficiency;
+                        LoadResultsList[row].ThrustTorque += (LoadResultsList[actRow].ThrustTorque) / LoadResultsList[row].Gearing / LoadResultsList[row].Efficiency;
                     }
                     // remember active row for future reference
-                    _actRow = row;
+                    actRow = row;
                     // Because the loop runs downwards, the totals end up holding the active entry
                     // with the lowest index, nearest the motor.
                     TotalLoadResults.Efficiency = LoadResultsList[row].Efficiency;
