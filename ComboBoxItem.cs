@@ -12,10 +12,10 @@ namespace DockSample
         private string displayValue;
         private string hiddenValue;
 
-        public ComboBoxItem(string d, string h)
+        public ComboBoxItem(string displayValue, string hiddenValue)
         {
-            this.displayValue = d;
-            this.hiddenValue = h;
+            this.displayValue = displayValue;
+            this.hiddenValue = hiddenValue;
         }
 
         public string HiddenValue

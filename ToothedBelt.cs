@@ -57,7 +57,7 @@ namespace DockSample
         private void _driveWheelGeometry_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Called from settings class.
-            if (DriveWheelGeometry.ManualInertiaCalc) CalcInertiaAndGearing();
+            if (DriveWheelGeometry.ManualInertiaCalc) CalcInertia();
         }
         /// <summary>
         /// Gated by the load wheel's flag only, yet the call recomputes both wheels.
@@ -65,7 +65,7 @@ namespace DockSample
         private void _loadWheelGeometry_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Called from settings class.
-            if (LoadWheelGeometry.ManualInertiaCalc) CalcInertiaAndGearing();
+            if (LoadWheelGeometry.ManualInertiaCalc) CalcInertia();
         }
 
         #region OutType
@@ -377,7 +377,7 @@ namespace DockSample
         #endregion LoadWheelGeometry
 
         // Called from generic settings class.
-        private void CalcInertiaAndGearing() 
+        private void CalcInertia() 
         {
             // Get material property and set density.
             double density = 0;

@@ -131,12 +131,12 @@ namespace DockSample
 
             //input dimensions in mm convert to m
             //determine cylindrical volume converted to m³
-            double cylinder_radius = (Math.PI * Math.Pow((TurnTableGeometry.OuterDiameter / 2000.0), 2) * TurnTableGeometry.CylinderHeight / 1000.0);
+            double cylinder_volume = (Math.PI * Math.Pow((TurnTableGeometry.OuterDiameter / 2000.0), 2) * TurnTableGeometry.CylinderHeight / 1000.0);
             //determine inner core cylindrical volume converted to m³
-            double cylinder_hole_radius = (Math.PI * Math.Pow((TurnTableGeometry.InnerDiameter / 2000.0), 2) * TurnTableGeometry.CylinderHeight / 1000.0);
+            double cylinder_hole_volume = (Math.PI * Math.Pow((TurnTableGeometry.InnerDiameter / 2000.0), 2) * TurnTableGeometry.CylinderHeight / 1000.0);
             // Subtracting the bore volume gives the ring volume; a bore wider than the outer
             // diameter yields a negative mass.
-            double part_volume = (cylinder_radius - cylinder_hole_radius);
+            double part_volume = (cylinder_volume - cylinder_hole_volume);
 
             //determine part mass
             double part_mass = part_volume * material_density;

@@ -47,12 +47,12 @@ namespace DockSample
         {
             // Recalculates only while ManualInertiaCalc is set on this wheel. Otherwise the stored
             // mass and inertia stay as they are.
-            if (DriveWheelGeometry.ManualInertiaCalc) CalcInertiaAndGearing();
+            if (DriveWheelGeometry.ManualInertiaCalc) CalcInertia();
         }
 
         void _loadWheelGeometry_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (LoadWheelGeometry.ManualInertiaCalc) CalcInertiaAndGearing();
+            if (LoadWheelGeometry.ManualInertiaCalc) CalcInertia();
         }
 
         [Category("Mechanical output"), ReadOnly(false)]
@@ -139,7 +139,7 @@ namespace DockSample
             set { if (value != _loadWheelGeometry) { _loadWheelGeometry.PropertyChanged -= _loadWheelGeometry_PropertyChanged; _loadWheelGeometry = value; _loadWheelGeometry.PropertyChanged += _loadWheelGeometry_PropertyChanged; OnPropertyChanged("LoadWheelGeometry"); } }
         }
 
-        void CalcInertiaAndGearing()
+        void CalcInertia()
         {
             double driveWheelDensity = 0.0, loadWheelDensity = 0.0;
 
