@@ -125,7 +125,7 @@ namespace DockSample
                     break;
             }
 
-            // beräkning av volym
+            // volume calculation
             double v_y                      = Math.PI * Math.Pow(CouplingGeometry.OuterDiameter / 2000, 2) 
                                                         * CouplingGeometry.CylinderHeight / 1000;
             // Dividing a diameter by 2000 gives a radius in metres. For example, 40 mm / 2000 =

@@ -9,9 +9,9 @@ using System.Data;
 namespace DockSample
 {
     /// <summary>
-    /// Klassen representerar databastabellen med motorer
+    /// The class represents the database table of motors
     /// </summary>
-    [Table] // säger till LINQ att klassen är en LINQ-entitet som motsvarar en tabell, så de kan sedan appliceras på kommandona för uppslag i entitet som motsvarar tabellen som de har appliceras på
+    [Table] // tells LINQ that the class is a LINQ entity that matches a table, so lookups on the entity go to the table it is applied to
     public class tblMotors : INotifyPropertyChanging, INotifyPropertyChanged
     {
         /// <summary>
@@ -383,9 +383,9 @@ namespace DockSample
     }
     
     /// <summary>
-    /// Klassen representerar databastabellen med växellådor
+    /// The class represents the database table of gearboxes
     /// </summary>
-    [Table] // säger till LINQ att klassen är en LINQ-entitet som motsvarar en tabell, så de kan sedan appliceras på kommandona för uppslag i entitet som motsvarar tabellen som de har appliceras på
+    [Table] // tells LINQ that the class is a LINQ entity that matches a table, so lookups on the entity go to the table it is applied to
     public class tblGearBoxes : INotifyPropertyChanging, INotifyPropertyChanged
     {
         /// <summary>

@@ -1,6 +1,6 @@
 namespace DockSample {
     /// <summary>
-    /// Класс привода
+    /// Drive unit class
     /// </summary>
     public class DriveUnit : GenericStaticComponent
     {        

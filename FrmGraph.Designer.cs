@@ -25,10 +25,10 @@ namespace DockSample
             base.Dispose(disposing);
         }
 
-        #region Windows Form Tervez? kódja
+        #region Windows Form Designer generated code
 
         /// <summary>
-        /// TERVEZŐI TÁMOGATÁS - ezt a metódust nem szabad javítani.
+        /// Required method for Designer support - do not modify.
         /// </summary>
         private void InitializeComponent()
         {

@@ -40,7 +40,7 @@ namespace DockSample
             _mainType = MainType.GearBox;
         }
         /// <summary>
-        /// Type adaptee au moteur
+        /// Type adapted to the motor
         /// </summary>
         [DescriptionAttribute("Mechanical output type."), CategoryAttribute("Mechanical output"), ReadOnly(false)]
         public MechInterface OutType
@@ -65,7 +65,7 @@ namespace DockSample
         }
 
         /// <summary>
-        /// Dimension min de l'axe de sortie 
+        /// Minimum dimension of the output shaft 
         /// </summary>
         [DescriptionAttribute("Minimum output diameter in millimeters (mm)."), CategoryAttribute("Mechanical output"), ReadOnly(false)]
         public double OutMinDia
@@ -88,7 +88,7 @@ namespace DockSample
         }
 
         /// <summary>
-        /// Dimension max de l'axe de sortie
+        /// Maximum dimension of the output shaft
         /// </summary>
         [DescriptionAttribute("Maximum output diameter in millimeters (mm)."), CategoryAttribute("Mechanical output"), ReadOnly(false)]
         public double OutMaxDia
@@ -109,7 +109,7 @@ namespace DockSample
         }
 
         /// <summary>
-        /// Force radiale sur l'axe de sortie
+        /// Radial force on the output shaft
         /// </summary>
         [DescriptionAttribute("Maximum radial force in newtons (N) on the mechanical output."), CategoryAttribute("Mechanical output"), ReadOnly(false)]
         public double OutRadFrc

@@ -15,7 +15,7 @@ namespace DockSample
         protected double _movePerRev;
         protected double _angle;
 
-        // EventHandler für den PropertyGrid Reload
+        // EventHandler for the PropertyGrid reload
         public event EventHandler<RefreshPropertyGridEventArgs> RefreshPropertyGridEvent;
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace DockSample
             _mainType = MainType.RackAndPinion;
             _brand = "Undefined";
 
-            // Event-Handler für PropertyChanged
+            // Event handler for PropertyChanged
             _rackAndPinionGeometry.PropertyChanged
                 += new PropertyChangedEventHandler(_geometry_PropertyChanged);
         }
@@ -230,7 +230,7 @@ namespace DockSample
             RaiseRefreshPropertyGridEvent();
         }
 
-        // Event für das Aktualisieren des Fensters.
+        // Event for refreshing the window.
         private void RaiseRefreshPropertyGridEvent() 
         {
             // Copying the delegate first keeps an unsubscribe between the null check and the call

@@ -21,7 +21,7 @@ namespace DockSample
         private Geometry _driveWheelGeometry = new Geometry();
         private Geometry _loadWheelGeometry = new Geometry();
 
-        // EventHandler für den PropertyGrid Reload
+        // EventHandler for the PropertyGrid reload
         public event EventHandler<RefreshPropertyGridEventArgs> RefreshPropertyGridEvent;
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace DockSample
             _mainType = MainType.ToothedBelt;
             _brand = "Undefined";
 
-            // Event-Handler für PropertyChanged
+            // Event handler for PropertyChanged
             _driveWheelGeometry.PropertyChanged
                 += new PropertyChangedEventHandler(_driveWheelGeometry_PropertyChanged);
             _loadWheelGeometry.PropertyChanged
@@ -468,7 +468,7 @@ namespace DockSample
             RaiseRefreshPropertyGridEvent();
         }
 
-        // Event für das Aktualisieren des Fensters.
+        // Event for refreshing the window.
         private void RaiseRefreshPropertyGridEvent() 
         {
             // Local copy of the delegate, so an unsubscribe between the check and the call cannot
