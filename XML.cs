@@ -782,10 +782,9 @@ namespace DockSample
                             ballScrew.MaxSpdDur = Convert.ToDouble(xmlIn.GetAttribute("MaxSpdDur"), CultureInfo.InvariantCulture);
                             ballScrew.SpdED = Convert.ToDouble(xmlIn.GetAttribute("SpdED"), CultureInfo.InvariantCulture);
                             ballScrew.NomSpd = Convert.ToDouble(xmlIn.GetAttribute("NomSpd"), CultureInfo.InvariantCulture);
-                            ILoad loadBallScrew = (ILoad)ballScrew;
                             // The key is the element's position in the file, not a key saved with
                             // the load.
-                            iLoads.Add(i, loadBallScrew);
+                            iLoads.Add(i, ballScrew);
                             break;
                         case "TurnTable":
                             TurnTable turnTable = new TurnTable(name);
@@ -853,8 +852,7 @@ namespace DockSample
                             turnTable.MaxSpdDur = Convert.ToDouble(xmlIn.GetAttribute("MaxSpdDur"), CultureInfo.InvariantCulture);
                             turnTable.SpdED = Convert.ToDouble(xmlIn.GetAttribute("SpdED"), CultureInfo.InvariantCulture);
                             turnTable.NomSpd = Convert.ToDouble(xmlIn.GetAttribute("NomSpd"), CultureInfo.InvariantCulture);
-                            ILoad loadTurnTable = (ILoad)turnTable;
-                            iLoads.Add(i, loadTurnTable);
+                            iLoads.Add(i, turnTable);
                             break;
                         case "RackAndPinion":
                             RackAndPinion rackAndPinion = new RackAndPinion(name);
@@ -922,8 +920,7 @@ namespace DockSample
                             rackAndPinion.MaxSpdDur = Convert.ToDouble(xmlIn.GetAttribute("MaxSpdDur"), CultureInfo.InvariantCulture);
                             rackAndPinion.SpdED = Convert.ToDouble(xmlIn.GetAttribute("SpdED"), CultureInfo.InvariantCulture);
                             rackAndPinion.NomSpd = Convert.ToDouble(xmlIn.GetAttribute("NomSpd"), CultureInfo.InvariantCulture);
-                            ILoad loadRackAndPinion = (ILoad)rackAndPinion;
-                            iLoads.Add(i, loadRackAndPinion);
+                            iLoads.Add(i, rackAndPinion);
                             break;
                         case "ToothedBelt":
                             ToothedBelt toothedBelt = new ToothedBelt(name);
@@ -1012,8 +1009,7 @@ namespace DockSample
                             toothedBelt.MaxSpdDur = Convert.ToDouble(xmlIn.GetAttribute("MaxSpdDur"), CultureInfo.InvariantCulture);
                             toothedBelt.SpdED = Convert.ToDouble(xmlIn.GetAttribute("SpdED"), CultureInfo.InvariantCulture);
                             toothedBelt.NomSpd = Convert.ToDouble(xmlIn.GetAttribute("NomSpd"), CultureInfo.InvariantCulture);
-                            ILoad loadToothedBelt = (ILoad)toothedBelt;
-                            iLoads.Add(i, loadToothedBelt);
+                            iLoads.Add(i, toothedBelt);
                             break;
                         case "Coupling":
                             Coupling coupling = new Coupling(name);
@@ -1116,8 +1112,7 @@ namespace DockSample
                             coupling.MaxSpdDur = Convert.ToDouble(xmlIn.GetAttribute("MaxSpdDur"), CultureInfo.InvariantCulture);
                             coupling.SpdED = Convert.ToDouble(xmlIn.GetAttribute("SpdED"), CultureInfo.InvariantCulture);
                             coupling.NomSpd = Convert.ToDouble(xmlIn.GetAttribute("NomSpd"), CultureInfo.InvariantCulture);
-                            ILoad couplingLoad = (ILoad)coupling;
-                            iLoads.Add(i, couplingLoad);
+                            iLoads.Add(i, coupling);
                             break;
                         case "GearBox":
                             GearBox gearBox = new GearBox(name);
@@ -1204,14 +1199,12 @@ namespace DockSample
                             gearBox.MaxSpdDur = Convert.ToDouble(xmlIn.GetAttribute("MaxSpdDur"), CultureInfo.InvariantCulture);
                             gearBox.SpdED = Convert.ToDouble(xmlIn.GetAttribute("SpdED"), CultureInfo.InvariantCulture);
                             gearBox.NomSpd = Convert.ToDouble(xmlIn.GetAttribute("NomSpd"), CultureInfo.InvariantCulture);
-                            ILoad gearBoxIload = (ILoad)gearBox;
-                            iLoads.Add(i, gearBoxIload);
+                            iLoads.Add(i, gearBox);
                             break;
                         case "Mass":
                             LoadMass loadMass = new LoadMass(name);
                             loadMass.Mass = Convert.ToDouble(xmlIn.GetAttribute("Mass"), CultureInfo.InvariantCulture);
-                            ILoad iLoadMass = (ILoad)loadMass;
-                            iLoads.Add(i, iLoadMass);
+                            iLoads.Add(i, loadMass);
                             break;
                         case "Inertia":
                             LoadInertia loadInertia = new LoadInertia(name);
@@ -1237,20 +1230,17 @@ namespace DockSample
                             }
                             loadInertia.InertiaGeometry.PartMass = Convert.ToDouble(xmlIn.GetAttribute("PartMass"), CultureInfo.InvariantCulture);
                             loadInertia.InertiaGeometry.PartInertia = Convert.ToDouble(xmlIn.GetAttribute("PartInertia"), CultureInfo.InvariantCulture);
-                            ILoad iLoadTorque = (ILoad)loadInertia;
-                            iLoads.Add(i, iLoadTorque);
+                            iLoads.Add(i, loadInertia);
                             break;
                         case "Force":
                             LoadForce loadForce = new LoadForce(name);
                             loadForce.Force = Convert.ToDouble(xmlIn.GetAttribute("Force"), CultureInfo.InvariantCulture);
-                            ILoad iLoadForce = (ILoad)loadForce;
-                            iLoads.Add(i, iLoadForce);
+                            iLoads.Add(i, loadForce);
                             break;
                         case "Torque":
                             LoadTorque loadTorque = new LoadTorque(name);
                             loadTorque.Torque = Convert.ToDouble(xmlIn.GetAttribute("Torque"), CultureInfo.InvariantCulture);
-                            ILoad iLoadTorqueNew = (ILoad)loadTorque;
-                            iLoads.Add(i, iLoadTorqueNew);
+                            iLoads.Add(i, loadTorque);
                             break;
                     }
                 }
