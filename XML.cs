@@ -645,11 +645,11 @@ namespace DockSample
                     {
                         MoveToNextElement(xmlIn);
                         string loadName = Convert.ToString(xmlIn.GetAttribute("LoadName"), CultureInfo.InvariantCulture);
-                        string typeString2 = Convert.ToString(xmlIn.GetAttribute("MainType"), CultureInfo.InvariantCulture);
+                        string mainTypeString = Convert.ToString(xmlIn.GetAttribute("MainType"), CultureInfo.InvariantCulture);
                         bool autoSelect = Convert.ToBoolean(xmlIn.GetAttribute("AutoSelect"), CultureInfo.InvariantCulture);
                         MainType mainType = MainType.Undefined;
                         // Types without a case here load as MainType.Undefined.
-                        switch (typeString2)
+                        switch (mainTypeString)
                         {
                             case "BallScrew":
                                 mainType = MainType.BallScrew;
@@ -1348,9 +1348,9 @@ namespace DockSample
                                 drive.Description = Convert.ToString(xmlIn.GetAttribute("Description"), CultureInfo.InvariantCulture);
                                 break;
                             case "BrakeResistor":
-                                BrakeResistor bres = (BrakeResistor)iAccessories[4];
-                                bres.ArticleNo = Convert.ToString(xmlIn.GetAttribute("ArticleNo"), CultureInfo.InvariantCulture);
-                                bres.Description = Convert.ToString(xmlIn.GetAttribute("Description"), CultureInfo.InvariantCulture);
+                                BrakeResistor brakeResistor = (BrakeResistor)iAccessories[4];
+                                brakeResistor.ArticleNo = Convert.ToString(xmlIn.GetAttribute("ArticleNo"), CultureInfo.InvariantCulture);
+                                brakeResistor.Description = Convert.ToString(xmlIn.GetAttribute("Description"), CultureInfo.InvariantCulture);
                                 break;
                             case "EMCFilter":
                                 Filter emcFilter = (Filter)iAccessories[5];
