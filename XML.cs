@@ -165,10 +165,10 @@ namespace DockSample
                     // The reader loops LoadCount times for each move and keys the results 0, 1, 2
                     // … in this order.
                     xmlOut.WriteAttributeString("LoadCount", move.LoadResultsList.Count.ToString());
-                    foreach (KeyValuePair<int, LoadResult> pair2 in move.LoadResultsList)
+                    foreach (KeyValuePair<int, LoadResult> loadResultPair in move.LoadResultsList)
                     {
                         xmlOut.WriteStartElement("ActiveLoad");
-                        LoadResult loadResult = pair2.Value;
+                        LoadResult loadResult = loadResultPair.Value;
                         // LoadResult stores only the load's name and type. The link to the full
                         // load data in the Loads section is by name, not by position.
                         xmlOut.WriteAttributeString("LoadName", loadResult.Name.ToString());
