@@ -679,8 +679,8 @@ namespace DockSample
                         if (selectedLoads[loadKey] == true)
                         {
                             loadResult.Active = true;
-                            LoadInertia iLoad2 = iLoad as LoadInertia;
-                            loadResult.Inertia = iLoad2.Inertia;
+                            LoadInertia inertiaLoad = iLoad as LoadInertia;
+                            loadResult.Inertia = inertiaLoad.Inertia;
                         }
                         break;
                 }
